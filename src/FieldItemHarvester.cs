@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class FieldItemHarvester : MonoBehaviour
+{
+    private static ICountableItemsData countableItemsData
+    {
+        get { return DataFinder.Cached<ICountableItemsData>(); }
+    }
+
+    #region Unity Lifecycle
+    private void Update()
+    {
+        // Uses held, not just pressed, so dragging across crops harvests each one it touches.
+        if (Input.GetMouseButton(0))
+        {
+            // Taps are ignored while the generator's IsBooting flag is set.
+            if (Field.finder.cached.itemGenerator.IsBooting)
+            {
+                return;
+            }
+
+            Ray ray = UICamera.list[0].camera.ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+            // Only colliders on the NGUI layer are hit; the ray comes from the first UI camera.
+            if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1 << LayerMask.NameToLayer("NGUI")))
+            {
+                var fieldItem = hit.collider.GetComponentInParent<FieldItem>();
+                
+                if (fieldItem != null)
+                {
+                    HarvestItem(fieldItem);
+                }
+            }
+        }
+    }
+    #endregion
+    
+    #region Public Interface
+    public void HarvestItem(FieldItem fieldItem)
+    {
+        // Products are granted only when ChangeState reports success.
+        if (fieldItem.stateManager.ChangeState("Harvest"))
+        {
+            FieldProductAcquisition.AcquireProduct(fieldItem.metadata);
+        }
+    }
+    #endregion
+}

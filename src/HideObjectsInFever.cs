@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides objects and tagged objects while fever runs and shows them again when it ends.
+/// </summary>
+public class HideObjectsInFever : MonoBehaviour
+{
+    public FeverManager feverManager;
+
+    public GameObject[] objects;
+    public string[] tags;
+
+    void Awake()
+    {
+        feverManager.feverStarted += new System.EventHandler (OnFeverStarted);
+        feverManager.feverFinished += new System.EventHandler (OnFeverFinished);
+    }
+
+    void OnFeverStarted(object sender, System.EventArgs e)
+    {
+        foreach (var obj in this.objects) {
+            obj.SetActive (false);
+        }
+        // Tags are looked up on each event, so objects spawned after Awake are still found; only
+        // the first match per tag is affected.
+        foreach (var tag in this.tags) {
+            var obj = GameObject.FindWithTag (tag);
+            // A tag with no active object is skipped instead of throwing.
+            if (obj) {
+                obj.SetActive (false);
+            }
+        }
+    }
+
+    void OnFeverFinished(object sender, System.EventArgs e)
+    {
+        foreach (var obj in this.objects) {
+            obj.SetActive (true);
+        }
+        foreach (var tag in this.tags) {
+            var obj = GameObject.FindWithTag (tag);
+            if (obj) {
+                obj.SetActive (true);
+            }
+        }
+    }
+}

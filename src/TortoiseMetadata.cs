@@ -1,0 +1,49 @@
+using UnityEngine;
+
+/// <summary>
+/// Tortoise evolution matches ball, tower and litterbox; an empty field accepts any item.
+/// </summary>
+public class TortoiseMetadata : CharacterMetadata
+{
+	public bool requiredBallHidden;
+	public bool requiredTowerHidden;
+	public bool requiredLitterboxHidden;
+
+	public string evolutionBall = string.Empty;
+	public string evolutionTower = string.Empty;
+	public string evolutionLitterbox = string.Empty;
+
+	public override bool IsLoopAnimation(string type)
+	{
+		return type == "Idle" || type == "Walk" || type == "Touched" || type == "Play";
+	}
+
+	public override bool CanEvolve(EvolutionRequirements requirements)
+	{
+		// This casts to CatEvolutionRequirements, so passing TortoiseEvolutionRequirements always
+		// returns false.
+		var reqs = requirements as CatEvolutionRequirements;
+		if (reqs == null) return false;
+
+		bool result = (evolutionLevel <= reqs.level
+			&& (string.IsNullOrEmpty(evolutionBall) || evolutionBall == reqs.ball)
+			&& (string.IsNullOrEmpty(evolutionTower) || evolutionTower == reqs.tower)
+			&& (string.IsNullOrEmpty(evolutionLitterbox) || evolutionLitterbox == reqs.litterbox));
+		return result;
+	}
+
+	public override string fullDisplayNameLocalizationKey
+	{
+		get { return string.Format("Tortoise_{0}_FULL_NAME", id); }
+	}
+
+	public override string shortDisplayNameLocalizationKey
+	{
+		get { return string.Format("Tortoise_{0}_SHORT_NAME", id); }
+	}
+
+	public override string descriptionLocalizationKey
+	{
+		get { return string.Format("Tortoise_{0}_DESCRIPTION", id); }
+	}
+}
