@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarrotMetadata : ScriptableObject
+{
+    public string spriteName;
+}

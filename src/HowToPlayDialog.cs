@@ -1,0 +1,6 @@
+/// <summary>
+/// The help opened from Home; its pages are in its prefab.
+/// </summary>
+public class HowToPlayDialog : Dialog
+{
+}

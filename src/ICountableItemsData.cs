@@ -1,0 +1,5 @@
+public interface ICountableItemsData {
+	int GetItemCount(string type);
+
+	void SetItemCount(string type, int count);
+}

@@ -1,0 +1,6 @@
+using System;
+
+public interface IFunData {
+	int funCount { get; set; }
+	DateTime? lastCleanTime { get; set; }
+}

@@ -1,0 +1,5 @@
+using System.Collections.Generic;
+
+public interface IGeneratedFieldItems {
+	IEnumerable<BoostGeneratedFieldItem> GetGeneratedItems();
+}

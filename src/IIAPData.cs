@@ -1,0 +1,5 @@
+using System.Collections;
+
+public interface IIAPData {
+	IList unpurchasableProducts { get; }
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// A StoreKit product as IAPManager.AddPayment takes it.
+/// </summary>
+public interface IIAPProduct {
+}

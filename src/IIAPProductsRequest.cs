@@ -1,0 +1,5 @@
+/// <summary>
+/// A StoreKit products request.
+/// </summary>
+public interface IIAPProductsRequest {
+}

@@ -1,0 +1,4 @@
+public interface ILevelData {
+	int level { get; set; }
+	int exp { get; set; }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A character that gains experience and levels.
+/// </summary>
+public interface ILevelableCharacter
+{
+    LevelManager GetLevelManager();
+}

@@ -1,0 +1,5 @@
+using System;
+
+public interface IOrnamentData {
+	DateTime? lastFixedAt { get; set; }
+}

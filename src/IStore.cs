@@ -1,0 +1,7 @@
+public interface IStore {
+	bool ready { get; }
+
+	IStoreProduct GetProduct(string id);
+
+	void RefreshProducts();
+}

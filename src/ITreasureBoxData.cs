@@ -1,0 +1,5 @@
+using System;
+
+public interface ITreasureBoxData {
+	DateTime? lastOpenedAt { get; set; }
+}

@@ -1,0 +1,3 @@
+public interface ITutorialData {
+	int progress { get; set; }
+}

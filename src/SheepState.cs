@@ -1,0 +1,4 @@
+public enum SheepState {
+	Naked,
+	Woolly
+}

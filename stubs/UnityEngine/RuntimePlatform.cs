@@ -1,0 +1,5 @@
+// Stand-in of the Unity engine: RuntimePlatform, the platforms the game tells apart.
+namespace UnityEngine
+{
+  public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
+}

@@ -1,0 +1,15 @@
+// Stand-in of the Unity engine: Vector2, a 2D vector value.
+namespace UnityEngine
+{
+  public struct Vector2
+  {
+    public float x;
+    public float y;
+
+    public Vector2(float x, float y) { this.x = x; this.y = y; }
+
+    public static Vector2 zero { get { return new Vector2(0, 0); } }
+
+    public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+  }
+}
