@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LightGameFramework.GoogleAds;
 using UnityEngine;
 
@@ -53,19 +54,23 @@ public static class Scene
 		comeBack.ad.gameObject.SetActive(false);
 		comeBack.gameObject.SetActive(false);
 
-		var store = Root("Store", "Store");
+		// The store's states are tagged Store: the active one is the IStore PurchasableItemsView finds.
+		var store = Root("Store");
 		store.AddComponent<StoreInitializer>().store = store.AddComponent<StateManager>();
-		var android = Child(store, "Android");
-		android.AddComponent<AndroidStore>();
-		android.SetActive(false);
+		Child(store, "Android", "Store").AddComponent<AndroidStore>();
+		Child(store, "Editor", "Store").AddComponent<EditorStore>().products = new RabbitIAPSettings().productStubs.ToArray();
+		Child(store, "IOS", "Store").AddComponent<IOSStore>();
+		for (int i = 0; i < store.transform.childCount; i++)
+			store.transform.GetChild(i).gameObject.SetActive(false);
 
 		Root("BootPopupManager").AddComponent<BootPopupManager>();
 		Root("NotificationScheduler").AddComponent<NotificationScheduler>();
+		Root("AppliPromotionManager").AddComponent<AppliPromotionManager>();
 		var ads = Root("UnityAdsNetwork").AddComponent<UnityAdsNetwork>();
 		ads.androidSettings = new UnityAdsNetwork.Settings { gameId = "1000000" };
 		ads.iosSettings = new UnityAdsNetwork.Settings { gameId = "1000001" };
 		Root("InstantBoostManager", "InstantBoostManager").AddComponent<InstantBoostManager>();
-		Root("FeverManager", "FeverManager").AddComponent<FeverManager>();
+		var fever = Root("FeverManager", "FeverManager").AddComponent<FeverManager>();
 
 		var tutorial = Root("Tutorial Manager", "TutorialManager");
 		foreach (var type in new[] { typeof(TutorialGoToFieldPhase), typeof(TutorialHarvestWoolPhase), typeof(TutorialFeverPhase),
@@ -77,6 +82,8 @@ public static class Scene
 		var ui = Root("UI Root");
 		ui.layer = LayerMask.NameToLayer("NGUI");
 		ui.AddComponent<UIRoot>();
+		// NGUI's root shrinks its 960-pixel-high UI to 2 world units.
+		ui.transform.localScale = Vector3.one * (2f / 960f);
 		var camera = Child(ui, "Camera");
 		camera.AddComponent<Camera>();
 		camera.AddComponent<UICamera>();
@@ -85,9 +92,26 @@ public static class Scene
 		arrow.arrow = Child(arrow.gameObject, "Arrow");
 		arrow.arrow.AddComponent<UISprite>().spriteName = "Arrow";
 		arrow.arrow.SetActive(false);
+		// The fever's sheep god rises 400 px in front of the screens and sets again; the booster button hides meanwhile.
+		var god = Child(ui, "SheepGod", "Untagged", -50f).AddComponent<SheepGod>();
+		god.feverManager = fever;
+		god.root = Child(god.gameObject, "Root");
+		god.root.SetActive(false);
+		god.sheepSprite = Child(god.root, "Sheep").AddComponent<UISprite>();
+		god.rising = Tween(god.gameObject, 0f, 400f);
+		god.setting = Tween(god.gameObject, 400f, 0f);
+		god.sunshine = Child(god.gameObject, "Sunshine").AddComponent<StateManager>();
+		god.sunshine.states = new[] { Child(god.sunshine.gameObject, "Front"), Child(god.sunshine.gameObject, "Back") };
+		var hide = Child(ui, "HideObjectsInFever").AddComponent<HideObjectsInFever>();
+		hide.feverManager = fever;
+		hide.objects = new GameObject[0];
+		hide.tags = new[] { "FlowerFoodButton" };
 		var screens = Child(ui, "ScreenManager", "ScreenManager", 0f);
 		screens.AddComponent<ScreenManager>();
 		screens.AddComponent<GAViewChangeTracker>();
+		var debug = Root("Debug GUI");
+		debug.AddComponent<DebugGUI.Window>();
+		debug.AddComponent<DebugGUIScreenPanel>();
 
 		foreach (var go in roots)
 			go.SetActive(true);
@@ -104,6 +128,15 @@ public static class Scene
 		return go;
 	}
 
+	static TweenPosition Tween(GameObject go, float fromY, float toY)
+	{
+		var tween = go.AddComponent<TweenPosition>();
+		tween.from = new Vector3(0f, fromY, -50f);
+		tween.to = new Vector3(0f, toY, -50f);
+		tween.enabled = false;
+		return tween;
+	}
+
 	static GameObject Child(GameObject parent, string name, string tag = "Untagged", float z = 0f)
 	{
 		var go = new GameObject(name);
@@ -111,6 +144,7 @@ public static class Scene
 		go.layer = parent.layer;
 		go.transform.parent = parent.transform;
 		go.transform.localPosition = new Vector3(0f, 0f, z);
+		go.transform.localScale = Vector3.one;
 		return go;
 	}
 }

@@ -161,11 +161,12 @@ public class CageBackgroundsView : MonoBehaviour
 			confirmDialog.text = string.Format(
 				Localization.Get("CAGE_ITEM_PURCHASE_CONFIRMATION_FORMAT"), itemLabel
 			);
-			// Ownership is granted only after OK; coins are not deducted here.
+			// The price is taken and ownership granted only after OK.
 			confirmDialog.dialog.closed += delegate(object _sender, EventArgs _e)
 			{
 				if (confirmDialog.isOK)
 				{
+					countableItemsData.Money().Consume(metadata.price);
 					background.MakeItemAsOwned(item.id);
 					ChangeBackground(item.id);
 				}

@@ -12,7 +12,6 @@ public class FieldItemGenerator : MonoBehaviour
     public float timeScale = 1;
     public Field field;
 
-    private bool isBoosting = false;
     private CountDownTimer _countDownTimer;
 
     public bool IsBooting { get; set; }
@@ -51,15 +50,19 @@ public class FieldItemGenerator : MonoBehaviour
         Fill(ChooseFieldItem);
     }
 
-    public void StartBoost()
+    public BoostGeneratedFieldItems StartBoost()
     {
+        IsBooting = true;
+        var generatedItems = new BoostGeneratedFieldItems();
         // Exactly one of the 15 picks, at index 0 to 14, is rare.
         var random = UnityEngine.Random.Range(0, 15);
         for (int i = 0; i < 15; i++)
         {
             var itemMetadata = i == random ? ChooseRareFieldItem() : ChooseFieldItem();
             GrowFieldItemForBoost(itemMetadata);
+            generatedItems.AddGeneratedItem(itemMetadata);
         }
+        return generatedItems;
     }
 
     #region Unity Lifecycle

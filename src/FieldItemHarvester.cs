@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class FieldItemHarvester : MonoBehaviour
 {
+    public CarrotDialogManager carrotDialogManager;
+
     private static ICountableItemsData countableItemsData
     {
         get { return DataFinder.Cached<ICountableItemsData>(); }
@@ -41,7 +43,12 @@ public class FieldItemHarvester : MonoBehaviour
         // Products are granted only when ChangeState reports success.
         if (fieldItem.stateManager.ChangeState("Harvest"))
         {
+            var isNew = countableItemsData.GetItemCount(fieldItem.metadata.secondaryProductItemType) <= 0;
             FieldProductAcquisition.AcquireProduct(fieldItem.metadata);
+            if (isNew)
+            {
+                carrotDialogManager.ShowDialog(fieldItem.metadata, CarrotFoundMessageType.NewCarrot);
+            }
         }
     }
     #endregion

@@ -43,7 +43,7 @@ public class LoginBonusManager : MonoBehaviour
             var offset = TimeSpan.FromHours(5);
             // Calendar-day difference, not elapsed hours: 23:00 to 06:00 next day, both shifted,
             // gives 1.
-            daysFromLastLogin = Mathf.FloorToInt((float)(ToYearMonthDay(now + offset) - ToYearMonthDay(this.loginBonusData.lastUpdatedAt.Value + offset)).TotalDays);
+            daysFromLastLogin = Mathf.FloorToInt((float)(ToYearMonthDay(now - offset) - ToYearMonthDay(this.loginBonusData.lastUpdatedAt.Value - offset)).TotalDays);
             Debug.Log(string.Format("{0} days elapsed since last login (actually {1} hours).", daysFromLastLogin, (now - this.loginBonusData.lastUpdatedAt.Value).TotalHours.ToString("F2")), this);
         } else {
             daysFromLastLogin = 0;

@@ -35,6 +35,7 @@ public class RabbitAI : MonoBehaviour, ICharacterAI
 
 	void Start()
 	{
+		_character.animator.character = CharacterManager.finder.cached.current;
 		_stateManager.ChangeState("Idle");
 	}
 

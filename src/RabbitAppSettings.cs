@@ -77,6 +77,16 @@ public class RabbitAppSettings : AppSettings
       cageItemsData.Ornament().current);
   }
 
+  public override DebugGUI.Control GetDebugGUIControl(string type)
+  {
+    switch (type)
+    {
+      case "Home": return RabbitHomeDebugGUIProvider.GetControl();
+      case "Field": return NyankoFieldDebugGUIProvider.GetControl();
+    }
+    return base.GetDebugGUIControl(type);
+  }
+
   public class RabbitCountableItemsSettings : CountableItemsSettings
   {
     public virtual string carrotsType

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Points at a target found by tag, or at a Transform, following it each frame; the offset is in the
+/// Points at a target found by tag or else by name, or at a Transform, following it each frame; the offset is in the
 /// arrow's parent space (UI pixels).
 /// </summary>
 public class TutorialArrow : MonoBehaviour
@@ -16,17 +16,24 @@ public class TutorialArrow : MonoBehaviour
 	private Transform _target;
 	private Vector3 _offset;
 
+	public Transform target
+	{
+		get { return _target; }
+	}
+
 	public void ShowWithSnap(string targetTag)
 	{
 		ShowWithSnap(targetTag, Vector3.zero);
 	}
 
 	/// <summary>
-	/// Hides the arrow while no active object has the tag.
+	/// Hides the arrow while no active object has the tag or name.
 	/// </summary>
 	public void ShowWithSnap(string targetTag, Vector3 offset)
 	{
 		var target = GameObject.FindWithTag(targetTag);
+		if (!target)
+			target = GameObject.Find(targetTag);
 		if (target)
 			Show(target.transform, offset);
 		else

@@ -1,4 +1,4 @@
-// Stand-in for the Tapjoy plugin: no offer wall opens; the point balance is tapPoints (0 unless a test sets it).
+// Stand-in for the Tapjoy plugin: the offer wall is a full-screen view (an object in the scene, closed by tapping it); the point balance is tapPoints (0 unless a test sets it).
 using System;
 using UnityEngine;
 
@@ -16,23 +16,46 @@ public static class TapjoyPlugin
 	public static void ShowOffers()
 	{
 		Debug.Log("Tapjoy: ShowOffers");
+		new GameObject("TapjoyOfferWall").AddComponent<TapjoyOfferWall>();
+		Raise(ref viewOpened, TapjoyViewType.FULL_SCREEN_AD);
 	}
 
 	public static void GetTapPoints()
 	{
 		Debug.Log("Tapjoy: GetTapPoints -> " + tapPoints);
-		if (getTapPointsSucceeded == null) return;
-		foreach (Action<int> handler in getTapPointsSucceeded.GetInvocationList()) {
-			// Handlers of objects destroyed with their scene are dropped, as a scene reload drops their plugin callbacks.
-			var owner = handler.Target as UnityEngine.Object;
-			if (!ReferenceEquals(owner, null) && owner == null) getTapPointsSucceeded -= handler;
-			else handler(tapPoints);
-		}
+		Raise(ref getTapPointsSucceeded, tapPoints);
 	}
 
 	public static void SpendTapPoints(int points)
 	{
 		Debug.Log("Tapjoy: SpendTapPoints " + points);
 		tapPoints -= points;
+	}
+
+	internal static void CloseOffers()
+	{
+		Debug.Log("Tapjoy: offer wall closed");
+		Raise(ref viewClosed, TapjoyViewType.FULL_SCREEN_AD);
+	}
+
+	static void Raise<T>(ref Action<T> handlers, T value)
+	{
+		if (handlers == null) return;
+		foreach (Action<T> handler in handlers.GetInvocationList()) {
+			// Handlers of objects destroyed with their scene are dropped, as a scene reload drops their plugin callbacks.
+			var owner = handler.Target as UnityEngine.Object;
+			if (!ReferenceEquals(owner, null) && owner == null) handlers -= handler;
+			else handler(value);
+		}
+	}
+}
+
+/// <summary>The open offer wall; the player closes it by tapping it.</summary>
+public class TapjoyOfferWall : MonoBehaviour
+{
+	void OnClick()
+	{
+		Destroy(gameObject);
+		TapjoyPlugin.CloseOffers();
 	}
 }

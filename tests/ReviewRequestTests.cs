@@ -1,0 +1,32 @@
+using UnityEngine;
+using Xunit;
+using Response = ReviewRequestWindow.UserResponse;
+
+public class ReviewRequestTests
+{
+	static readonly string save = Game.Finished(", \"character\": {\"level\": 10}");
+
+	[Fact]
+	public void RatingTheReviewRequestAtLevelTenGivesThreeBoosters()
+	{
+		Game.Start(save);
+		Assert.True(ReviewRequestWindow.isOpen);
+		ReviewRequestWindow.Respond(Response.Rate);
+		Assert.Contains(Localization.Get("REVIEW_REQUEST_REWARD_MESSAGE"), Game.labels);
+		Assert.Equal(3, Game.Saved("countable_items", "booster"));
+	}
+
+	[Theory]
+	[InlineData(Response.Rate, false)]
+	[InlineData(Response.Never, false)]
+	[InlineData(Response.Later, true)]
+	public void OnlyLaterIsAskedAgainOnResume(Response response, bool askedAgain)
+	{
+		Game.Start(save);
+		ReviewRequestWindow.Respond(response);
+		Host.Pause();
+		Host.Resume();
+		Host.Frames(2);
+		Assert.Equal(askedAgain, ReviewRequestWindow.isOpen);
+	}
+}
