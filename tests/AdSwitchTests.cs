@@ -1,7 +1,8 @@
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 using Result = AdControllerRequest.Result;
@@ -33,29 +34,30 @@ public class AdSwitchTests
 	public void TheServersAnswerIsTheResult(string body, Result expected)
 	{
 		Game.Start(Game.Finished());
-		var free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		WWW.urlOverride = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port;
-		free.Stop();
-		var server = new HttpListener();
-		server.Prefixes.Add(WWW.urlOverride + "/");
+		var server = new TcpListener(IPAddress.Loopback, 0);
 		server.Start();
+		WWW.urlOverride = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port;
 		string asked = null;
-		Task.Run(() => {
-			var context = server.GetContext();
-			asked = context.Request.Url.PathAndQuery;
-			if (body == null) context.Response.Abort();
-			else context.Response.Close(Encoding.UTF8.GetBytes(body), false);
-		});
+		new Thread(() => {
+			using (var client = server.AcceptTcpClient()) {
+				var stream = client.GetStream();
+				var reader = new StreamReader(stream);
+				asked = reader.ReadLine();
+				while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+				// No body: the listener stops and drops the request unanswered.
+				if (body == null) server.Stop();
+				else stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n" + body));
+			}
+		}).Start();
 		try {
 			var result = Result.None;
 			AdControllerRequest.Create("app", "line_store", "1.0", r => result = r);
 			Host.Frames(2);
 			Assert.Equal(expected, result);
-			Assert.Equal("/wadctrl.php?name=app&type=line_store&version=1.0", asked);
+			Assert.Equal("GET /wadctrl.php?name=app&type=line_store&version=1.0 HTTP/1.1", asked);
 		} finally {
 			WWW.urlOverride = null;
-			server.Close();
+			server.Stop();
 		}
 	}
 }

@@ -48,17 +48,17 @@ public class FieldTests
 	[Fact]
 	public void ItemsGrowEveryTenSecondsRipenAndComeBackOnTheNextVisit()
 	{
-		Game.Start(Save(Item("1", "Orange", 50)));
+		Game.Start(Save(Item("1", "Orange", 20)));
 		Tap("FieldButton");
 		Assert.Equal("Naked", State("Holder 1"));
-		Host.Seconds(20);
-		Assert.Equal(3, Field.finder.cached.items.Count());
-		Field.finder.cached.items.First(i => i.transform.parent.name == "Holder 1").status.birthtime -= TimeSpan.FromSeconds(10);
+		Host.Seconds(10);
+		Assert.Equal(2, Field.finder.cached.items.Count());
+		Field.finder.cached.items.First(i => i.transform.parent.name == "Holder 1").status.birthtime -= TimeSpan.FromSeconds(40);
 		Host.Frame();
 		Assert.Equal("Woolly", State("Holder 1"));
 		Tap("FieldBackButton");
 		Tap("FieldButton");
-		Assert.Equal(3, Field.finder.cached.items.Count());
+		Assert.Equal(2, Field.finder.cached.items.Count());
 		Assert.Equal("Woolly", State("Holder 1"));
 	}
 

@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -11,6 +13,67 @@ public class TutorialTests
 	static int progress { get { return DataFinder.Cached<ITutorialData>().progress; } }
 
 	static Transform arrow { get { return TutorialArrow.finder.cached.target; } }
+
+	/// <summary>Taps the top dialog's button, as the player closes it.</summary>
+	static void Ok()
+	{
+		var button = Game.dialog.transform.Find("OKButton") ?? Game.dialog.transform.Find("CloseButton");
+		Host.Tap(button.gameObject);
+	}
+
+	static void Phase(int order, string screen, string key, string arrowAt)
+	{
+		Host.Frame();
+		Assert.Equal(order, Game.Saved("tutorial", "progress"));
+		Assert.Equal(screen, Game.screen);
+		Assert.Contains(Localization.Get(key), Game.labels);
+		Assert.Equal(arrowAt, arrow ? arrow.name : null);
+	}
+
+	static void WaitFor(Func<bool> seen, Action meanwhile = null)
+	{
+		for (var clock = Stopwatch.StartNew(); !seen() && clock.Elapsed.TotalSeconds < 30;) {
+			Host.Seconds(1);
+			if (meanwhile != null) meanwhile();
+		}
+		Assert.True(seen());
+	}
+
+	[Fact]
+	public void ANewSavePlaysTheTutorialFromItsFirstPhaseToTheLast()
+	{
+		Game.Start();
+		Phase(10, "Home", "TUTORIAL_GO_TO_FIELD", "FieldButton");
+		Assert.Equal(100, Game.items.Money().count);
+		Ok();
+		Tap("FieldButton");
+		Phase(20, "Field", "TUTORIAL_HARVEST_WOOL", "Field");
+		Ok();
+		// A carrot ripens a minute of real time after it grows: the player waits, then taps the field.
+		Host.Seconds(11);
+		System.Threading.Thread.Sleep(60000);
+		WaitFor(() => Game.dialog, () => { for (int i = 1; i <= 9; i++) Tap("Holder " + i); });
+		Assert.IsType<CarrotDialog>(Game.dialog);
+		Ok();
+		Ok();
+		Phase(25, "Field", "TUTORIAL_FEVER", "FlowerFoodButton");
+		Assert.Equal(1, Game.items.Booster().count);
+		Ok();
+		Tap("FlowerFoodButton");
+		WaitFor(() => progress == 30);
+		Assert.IsType<TutorialDialog>(Game.dialog);
+		Ok();
+		Ok();
+		Assert.True(Game.items.Carrots().count >= 30);
+		Phase(30, "Field", "TUTORIAL_GO_BACK_TO_CAGE", "FieldBackButton");
+		Tap("FieldBackButton");
+		Phase(40, "Home", "TUTORIAL_PLAY_WITH_BALL", "Basket");
+		Ok();
+		Tap("Basket");
+		WaitFor(() => Game.labels.Contains(Localization.Get("TUTORIAL_PLAY_WITH_BALL2")));
+		while (Game.dialog) Ok();
+		Phase(50, "Home", "TUTORIAL_PLACE_CAGE_ITEM", "ShopButton");
+	}
 
 	[Fact]
 	public void ARestartResumesAtTheSavedPhase()
@@ -68,16 +131,23 @@ public class TutorialTests
 		Assert.False(tutorialArrow.arrow.activeSelf);
 	}
 
+	static string Locks()
+	{
+		return string.Join(" ", TutorialHelper.fieldButton.cached.currentStateName, TutorialHelper.shopButton.cached.currentStateName,
+			TutorialHelper.collectionButton.cached.currentStateName);
+	}
+
 	[Fact]
-	public void TheFirstPhaseLocksTheShopAndCollectionButtonsUntilTheField()
+	public void EachPhaseLocksTheHomeButtonsItKeepsThePlayerFromAndUnlocksThemOnLeaving()
 	{
 		Game.Start();
-		Assert.Equal("Locked", TutorialHelper.shopButton.cached.currentStateName);
-		Assert.Equal("Locked", TutorialHelper.collectionButton.cached.currentStateName);
-		Assert.Equal("FieldButton", arrow.name);
-		Tap("OKButton");
-		Tap("FieldButton");
-		Assert.Equal("Unlocked", TutorialHelper.shopButton.cached.currentStateName);
-		Assert.Equal("Unlocked", TutorialHelper.collectionButton.cached.currentStateName);
+		Assert.Equal(" Locked Locked", Locks());
+		Game.Start("{\"tutorial\": {\"progress\": 40}}");
+		Assert.Equal("Locked Locked Locked", Locks());
+		TutorialManager.finder.cached.GoToPhase(45);
+		Assert.Equal(50, progress);
+		Assert.Equal("Locked Unlocked Locked", Locks());
+		TutorialManager.finder.cached.GoToPhase(90);
+		Assert.Equal("Unlocked Unlocked Unlocked", Locks());
 	}
 }

@@ -1,0 +1,76 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EvolutionTests
+{
+	static void Close()
+	{
+		Host.Tap(Game.dialog.transform.Find("CloseButton").gameObject);
+	}
+
+	[Fact]
+	public void LevelUpWithTheNewBasketEvolvesAndLeadsToTheDetail()
+	{
+		FeedingTests.Feed(30, "}, \"cage_items\": {\"Basket\": {\"current\": \"R1\"}}, \"character\": {\"level\": 2}");
+		Assert.IsType<LevelUpDialog>(Game.dialog);
+		Assert.Contains("Level up!", Game.labels);
+		Assert.Contains("3", Game.labels);
+		Assert.Equal("Clown", CharacterManager.finder.cached.current.id);
+		Assert.StartsWith("Clown_", Character.finder.cached.GetComponentInChildren<UISprite>().spriteName);
+		Close();
+		Assert.Contains("Your rabbit evolved!", Game.labels);
+		Close();
+		Assert.Contains(Localization.Get("NEW_FIELD_ADDED"), Game.labels);
+		Close();
+		Assert.Contains(Localization.Get("NEW_EVOLUTION_ADDED"), Game.labels);
+		Close();
+		Assert.Equal("CharacterDetail", Game.screen);
+		Assert.Null(Game.dialog);
+		Assert.Contains("Clown Rabbit", Game.labels);
+	}
+
+	[Theory]
+	[InlineData(30, "R1", 1, true)]
+	[InlineData(5, "R1", 1, false)]
+	[InlineData(30, "R2", 2, false)]
+	public void OnlyALevelUpWithTheRequiredItemsEvolves(int carrots, string basket, int level, bool evolves)
+	{
+		FeedingTests.Feed(carrots, "}, \"cage_items\": {\"Basket\": {\"current\": \"" + basket + "\"}}, \"character\": {\"level\": " + level + "}");
+		Assert.Equal(evolves ? "Clown" : "Normal", DataFinder.Cached<ICharacterData>().current);
+	}
+
+	[Fact]
+	public void DetailShowsTheCharacterAndItsRequirementsAndCollectionLeadsBack()
+	{
+		Game.Start(Game.Finished(", \"character\": {\"level\": 2, \"current\": \"Clown\"}"));
+		ScreenManager.finder.cached.GoToHamsterDetail();
+		var view = ScreenManager.finder.cached.currentState.screen.GetComponent<CharacterDetailView>();
+		view.Show(CharacterManager.finder.cached.current);
+		Host.Frame();
+		Assert.Contains("A rabbit who loves the new basket.", Game.labels);
+		Assert.Contains("Needed cage items", Game.labels);
+		var items = view.GetComponentInChildren<NyankoEvolutionRequirementsView>();
+		Assert.Equal(new[] { "R1", "T0", "O0" }, new[] { items.basket, items.tower, items.ornament }.Select(s => s.spriteName));
+		Host.Tap(GameObject.Find("BackButton"));
+		Assert.Equal("Home", Game.screen);
+		ScreenManager.finder.cached.GoToHamsterCollectionView();
+		Assert.Equal("CharacterCollection", Game.screen);
+		Host.Tap(GameObject.Find("BackButton"));
+		Assert.Equal("Home", Game.screen);
+	}
+
+	[Theory]
+	[InlineData(1, true)]
+	[InlineData(5, false)]
+	public void RequiredItemsAreSilhouettesUntilTheirUnlockLevel(int level, bool shadow)
+	{
+		Game.Start(Game.Finished(", \"character\": {\"level\": " + level + "}"));
+		var rabbit = (RabbitMetadata)Object.Instantiate(AppSettingsManager.cachedSettings.characters["Clown"]);
+		rabbit.evolutionBasket = "R2";
+		var view = ((GameObject)Object.Instantiate(Resources.Load("Rabbit App/Evolution Requirements View"))).GetComponent<NyankoEvolutionRequirementsView>();
+		view.Show(rabbit);
+		Assert.Equal(shadow, view.basket.atlas != RabbitCageItemAtlases.GetBasketAtlas());
+		Assert.Same(RabbitCageItemAtlases.GetTowerAtlas(), view.tower.atlas);
+	}
+}
