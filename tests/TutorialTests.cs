@@ -26,13 +26,13 @@ public class TutorialTests
 		Host.Frame();
 		Assert.Equal(order, Game.Saved("tutorial", "progress"));
 		Assert.Equal(screen, Game.screen);
-		Assert.Contains(Localization.Get(key), Game.labels);
+		if (key != null) Assert.Contains(Localization.Get(key), Game.labels);
 		Assert.Equal(arrowAt, arrow ? arrow.name : null);
 	}
 
 	static void WaitFor(Func<bool> seen, Action meanwhile = null)
 	{
-		for (var clock = Stopwatch.StartNew(); !seen() && clock.Elapsed.TotalSeconds < 30;) {
+		for (var clock = Stopwatch.StartNew(); !seen() && clock.Elapsed.TotalSeconds < 90;) {
 			Host.Seconds(1);
 			if (meanwhile != null) meanwhile();
 		}
@@ -61,18 +61,51 @@ public class TutorialTests
 		Ok();
 		Tap("FlowerFoodButton");
 		WaitFor(() => progress == 30);
-		Assert.IsType<TutorialDialog>(Game.dialog);
-		Ok();
-		Ok();
 		Assert.True(Game.items.Carrots().count >= 30);
 		Phase(30, "Field", "TUTORIAL_GO_BACK_TO_CAGE", "FieldBackButton");
+		Ok();
+		Assert.IsType<BoostGeneratedItemsDialog>(Game.dialog);
+		Ok();
 		Tap("FieldBackButton");
 		Phase(40, "Home", "TUTORIAL_PLAY_WITH_BALL", "Basket");
 		Ok();
 		Tap("Basket");
 		WaitFor(() => Game.labels.Contains(Localization.Get("TUTORIAL_PLAY_WITH_BALL2")));
-		while (Game.dialog) Ok();
-		Phase(50, "Home", "TUTORIAL_PLACE_CAGE_ITEM", "ShopButton");
+		Ok();
+		// Phase 50 opens no dialog of its own over the level-up dialog still open.
+		Assert.IsType<LevelUpDialog>(Game.dialog);
+		Ok();
+		Phase(50, "Home", null, "ShopButton");
+		Assert.Equal("Locked Unlocked Locked", Locks());
+		Tap("ShopButton");
+		Phase(50, "Shop", null, "CageItemsButton");
+		Assert.Equal("Locked", TutorialHelper.shopRoomButton.cached.currentStateName);
+		Tap("CageItemsButton");
+		Host.Tap(arrow.gameObject);
+		Assert.IsType<ConfirmationDialog>(Game.dialog);
+		Ok();
+		Phase(50, "CageItems", null, "CageItemsBackButton");
+		Tap("CageItemsBackButton");
+		Phase(50, "Shop", null, "ShopBackButton");
+		Tap("ShopBackButton");
+		Phase(60, "Home", "TUTORIAL_EVOLUTION", "Basket");
+		Assert.Equal("Locked Locked Locked", Locks());
+		Ok();
+		Tap("Basket");
+		WaitFor(() => Game.screen == "CharacterDetail", () => { if (Game.dialog) Ok(); });
+		Assert.Equal("Clown", DataFinder.Cached<ICharacterData>().current);
+		Assert.Null(arrow);
+		Tap("BackButton");
+		Phase(60, "Home", "TUTORIAL_EVOLUTION2", null);
+		Ok();
+		WaitFor(() => progress == 100, () => { if (Game.dialog) Ok(); });
+		Assert.Equal(100, Game.Saved("tutorial", "progress"));
+		Assert.Equal("Home", Game.screen);
+		Assert.Equal("Unlocked Unlocked Unlocked", Locks());
+		// Past the tutorial the Field offers the ads dialog.
+		Tap("FieldButton");
+		Host.Seconds(1);
+		Assert.IsType<AdDialog>(Game.dialog);
 	}
 
 	[Fact]

@@ -20,10 +20,7 @@ namespace UnityEngine
     public WaitForSeconds(float seconds) { this.seconds = seconds; }
   }
 
-  public class AsyncOperation : YieldInstruction
-  {
-    public bool isDone { get { return true; } }
-  }
+  public class AsyncOperation : YieldInstruction { }
 
   public sealed class Coroutine : YieldInstruction
   {

@@ -38,7 +38,6 @@ namespace UnityEngine
       log.Clear();
       click = null;
       Resources.cache.Clear();
-      Directory.CreateDirectory(persistentDataPath);
       Application.persistentDataPath = persistentDataPath;
       PlayerPrefs.Reload();
       Random.InitState(0);
@@ -185,9 +184,7 @@ namespace UnityEngine
       if (mb != null)
       {
         if (mb.awoken && mb.enabled && mb.go.live) Call(mb, "OnDisable");
-        mb.StopAllCoroutines();
-        if (mb.awoken) Call(mb, "OnDestroy");
-        behaviours.Remove(mb);
+        End(mb);
       }
       var c = o as Component;
       if (c != null) c.go.components.Remove(c);
@@ -197,15 +194,18 @@ namespace UnityEngine
     static void DestroyTree(GameObject go)
     {
       foreach (var child in go.transform.children.ToArray()) DestroyTree(child.gameObject);
-      foreach (var mb in go.components.OfType<MonoBehaviour>())
-      {
-        mb.StopAllCoroutines();
-        if (mb.awoken) Call(mb, "OnDestroy");
-        behaviours.Remove(mb);
-      }
+      foreach (var mb in go.components.OfType<MonoBehaviour>()) End(mb);
       foreach (var c in go.components) c.destroyed = true;
       go.destroyed = true;
       objects.Remove(go);
+    }
+
+    /// <summary>Stops mb's coroutines, sends OnDestroy if it woke, and takes it out of the player loop.</summary>
+    static void End(MonoBehaviour mb)
+    {
+      mb.StopAllCoroutines();
+      if (mb.awoken) Call(mb, "OnDestroy");
+      behaviours.Remove(mb);
     }
 
     internal static void Call(MonoBehaviour mb, string name) { Send(mb, name, null, false); }

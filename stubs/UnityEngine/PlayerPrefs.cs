@@ -22,7 +22,7 @@ namespace UnityEngine
     }
 
     /// <summary>Reads the file again (the Host calls it after changing persistentDataPath).</summary>
-    public static void Reload()
+    internal static void Reload()
     {
       _values = new Dictionary<string, object>();
       if (!File.Exists(path))
@@ -47,7 +47,7 @@ namespace UnityEngine
 
     public static void SetString(string key, string value) { Set(key, value); }
 
-    public static void Save() { File.WriteAllText(path, JsonSerializer.Serialize(values)); }
+    static void Save() { File.WriteAllText(path, JsonSerializer.Serialize(values)); }
 
     static void Set(string key, object value)
     {

@@ -5,15 +5,8 @@ namespace UnityEngine
 
   public static class Screen
   {
-    static Screen()
-    {
-      width = 640;
-      height = 1136;
-      orientation = ScreenOrientation.Portrait;
-    }
-
-    public static int width { get; internal set; }
-    public static int height { get; internal set; }
-    public static ScreenOrientation orientation { get; set; }
+    public static int width { get { return 640; } }
+    public static int height { get { return 1136; } }
+    public static ScreenOrientation orientation { get { return ScreenOrientation.Portrait; } }
   }
 }

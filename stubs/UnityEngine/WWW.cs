@@ -25,8 +25,6 @@ namespace UnityEngine
       task = Task.Run(() => Get(url));
     }
 
-    public bool isDone { get { return task.IsCompleted; } }
-
     /// <summary>A coroutine yielding this resumes in the next frame, which waits for the download (so runs are deterministic).</summary>
     bool IWaitable.keepWaiting
     {

@@ -8,13 +8,11 @@ public delegate void DataEventHandlerFunction(CEvent e);
 
 public class CEvent
 {
-	public CEvent(string name, object data)
+	public CEvent(object data)
 	{
-		this.name = name;
 		this.data = data;
 	}
 
-	public string name { get; private set; }
 	public object data { get; private set; }
 }
 
@@ -56,15 +54,13 @@ public class GooglePurchaseTemplate
 
 public class BillingResult
 {
-	public BillingResult(bool isSuccess, string message, GooglePurchaseTemplate purchase)
+	public BillingResult(bool isSuccess, GooglePurchaseTemplate purchase)
 	{
 		this.isSuccess = isSuccess;
-		this.message = message;
 		this.purchase = purchase;
 	}
 
 	public bool isSuccess { get; private set; }
-	public string message { get; private set; }
 	public GooglePurchaseTemplate purchase { get; private set; }
 }
 
@@ -115,7 +111,7 @@ public class AndroidInAppPurchaseManager : Singletone<AndroidInAppPurchaseManage
 	public void loadStore()
 	{
 		Debug.Log("AndroidBilling: loadStore -> setup finished");
-		Dispatch("on_billing_setup_finished", new BillingResult(true, "Setup successful.", null));
+		Dispatch("on_billing_setup_finished", new BillingResult(true, null));
 	}
 
 	public void retrieveProducDetails()
@@ -124,13 +120,13 @@ public class AndroidInAppPurchaseManager : Singletone<AndroidInAppPurchaseManage
 			_inventory.products[sku] = new GoogleProductTemplate { SKU = sku, title = sku + " (stand-in)", description = "Stand-in product", price = "(stand-in price)" };
 		}
 		Debug.Log("AndroidBilling: retrieveProducDetails -> " + string.Join(", ", _inventory.products.Keys));
-		Dispatch("on_retrieve_produc_finished", new BillingResult(true, "Products retrieved.", null));
+		Dispatch("on_retrieve_produc_finished", new BillingResult(true, null));
 	}
 
 	public void purchase(string sku)
 	{
 		Debug.Log("AndroidBilling: purchase " + sku + " -> not completed");
-		Dispatch("on_product_purchased", new BillingResult(false, "User canceled.", new GooglePurchaseTemplate { SKU = sku }));
+		Dispatch("on_product_purchased", new BillingResult(false, new GooglePurchaseTemplate { SKU = sku }));
 	}
 
 	public void consume(string sku)
@@ -139,7 +135,7 @@ public class AndroidInAppPurchaseManager : Singletone<AndroidInAppPurchaseManage
 		bool owned = _inventory.purchases.TryGetValue(sku, out purchase);
 		_inventory.purchases.Remove(sku);
 		Debug.Log("AndroidBilling: consume " + sku + (owned ? " -> consumed" : " -> not owned"));
-		Dispatch("on_product_consumed", new BillingResult(owned, owned ? "Consumed." : "Item not owned.", purchase ?? new GooglePurchaseTemplate { SKU = sku }));
+		Dispatch("on_product_consumed", new BillingResult(owned, purchase ?? new GooglePurchaseTemplate { SKU = sku }));
 	}
 
 	/// <summary>Test hook: completes a purchase of sku as Google Play would after the user paid.</summary>
@@ -148,7 +144,7 @@ public class AndroidInAppPurchaseManager : Singletone<AndroidInAppPurchaseManage
 		var purchase = new GooglePurchaseTemplate { SKU = sku };
 		_inventory.purchases[sku] = purchase;
 		Debug.Log("AndroidBilling: purchase " + sku + " -> completed (test)");
-		Dispatch("on_product_purchased", new BillingResult(true, "Purchased.", purchase));
+		Dispatch("on_product_purchased", new BillingResult(true, purchase));
 	}
 
 	List<Delegate> Listeners(string eventName)
@@ -162,7 +158,7 @@ public class AndroidInAppPurchaseManager : Singletone<AndroidInAppPurchaseManage
 	{
 		foreach (var handler in Listeners(eventName).ToArray()) {
 			if (handler is EventHandlerFunction) ((EventHandlerFunction)handler)();
-			else ((DataEventHandlerFunction)handler)(new CEvent(eventName, data));
+			else ((DataEventHandlerFunction)handler)(new CEvent(data));
 		}
 	}
 }

@@ -6,15 +6,11 @@ public class Notification
 {
 	public readonly int delaySeconds;
 	public readonly string message;
-	public readonly bool badge;
-	public readonly bool playSound;
 
 	public Notification(int delaySeconds, string message, bool badge, bool playSound)
 	{
 		this.delaySeconds = delaySeconds;
 		this.message = message;
-		this.badge = badge;
-		this.playSound = playSound;
 	}
 }
 

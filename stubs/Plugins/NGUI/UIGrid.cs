@@ -10,7 +10,6 @@ public class UIGrid : MonoBehaviour
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool hideInactive = true;
 
 	public void Reposition()
 	{
@@ -18,7 +17,7 @@ public class UIGrid : MonoBehaviour
 		int x = 0, y = 0;
 		for (int i = 0; i < t.childCount; ++i) {
 			var child = t.GetChild(i);
-			if (hideInactive && !child.gameObject.activeSelf) continue;
+			if (!child.gameObject.activeSelf) continue;
 			float depth = child.localPosition.z;
 			child.localPosition = (arrangement == Arrangement.Horizontal) ?
 				new Vector3(cellWidth * x, -cellHeight * y, depth) :

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UISpriteAnimation and RealTime: steps a UISprite through its atlas' sprites named with a prefix.
+// Stand-in for NGUI's UISpriteAnimation and RealTime: the frame state and the atlas' sprites named with a prefix, for the game's subclass to step through.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -15,42 +15,21 @@ public class UISpriteAnimation : MonoBehaviour
 	protected bool mActive = true;
 	protected List<string> mSpriteNames = new List<string>();
 
-	public int frames { get { return mSpriteNames.Count; } }
-
 	public int framesPerSecond { get { return mFPS; } set { mFPS = value; } }
 
-	public string namePrefix
-	{
-		get { return mPrefix; }
-		set { if (mPrefix != value) { mPrefix = value; RebuildSpriteList(); } }
-	}
+	/// <summary>Takes effect at the next RebuildSpriteList.</summary>
+	public string namePrefix { get { return mPrefix; } set { mPrefix = value; } }
 
 	public bool loop { get { return mLoop; } set { mLoop = value; } }
-
-	public bool isPlaying { get { return mActive; } }
 
 	protected virtual void Start()
 	{
 		RebuildSpriteList();
 	}
 
+	/// <summary>Overridden by the game's UISpriteCharacterAnimation, the only kind in use.</summary>
 	protected virtual void Update()
 	{
-		if (mActive && mSpriteNames.Count > 1 && Application.isPlaying && mFPS > 0) {
-			mDelta += RealTime.deltaTime;
-			float rate = 1f / mFPS;
-			if (rate < mDelta) {
-				mDelta = (rate > 0f) ? mDelta - rate : 0f;
-				if (++mIndex >= mSpriteNames.Count) {
-					mIndex = 0;
-					mActive = mLoop;
-				}
-				if (mActive) {
-					mSprite.spriteName = mSpriteNames[mIndex];
-					if (mSnap) mSprite.MakePixelPerfect();
-				}
-			}
-		}
 	}
 
 	/// <summary>Collects the atlas' sprite names starting with namePrefix, sorted.</summary>
@@ -64,16 +43,6 @@ public class UISpriteAnimation : MonoBehaviour
 			}
 			mSpriteNames.Sort(string.CompareOrdinal);
 		}
-	}
-
-	public void Play()
-	{
-		mActive = true;
-	}
-
-	public void Pause()
-	{
-		mActive = false;
 	}
 
 	public void ResetToBeginning()
