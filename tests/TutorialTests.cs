@@ -175,6 +175,8 @@ public class TutorialTests
 	{
 		Game.Start();
 		Assert.Equal(" Locked Locked", Locks());
+		Host.Tap(GameObject.Find("ShopButton"));
+		Assert.Equal("Home", Game.screen);
 		Game.Start("{\"tutorial\": {\"progress\": 40}}");
 		Assert.Equal("Locked Locked Locked", Locks());
 		TutorialManager.finder.cached.GoToPhase(45);

@@ -86,6 +86,11 @@ namespace UnityEngine
     {
       if (!go || !go.live) throw new InvalidOperationException("Tap: " + (go ? go.name : "null") + " is not active in the scene");
       Input.mousePosition = new Vector3(go.transform.position.x, go.transform.position.y, 0);
+      // As NGUI's camera, the touch goes to the collider in front: a part of the object drawn over it (a "Locked" cover) takes it.
+      RaycastHit hit;
+      if (Physics.Raycast(new Ray(new Vector3(Input.mousePosition.x, Input.mousePosition.y, -1000), new Vector3(0, 0, 1)), out hit, float.PositiveInfinity, -1))
+        for (var t = hit.collider.transform; t != null; t = t.parent)
+          if (t == go.transform) { go = hit.collider.gameObject; break; }
       Input.held = true;
       Input.downFrame = Time.frameCount + 1;
       go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
