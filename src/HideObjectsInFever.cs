@@ -10,6 +10,8 @@ public class HideObjectsInFever : MonoBehaviour
     public GameObject[] objects;
     public string[] tags;
 
+    private System.Collections.Generic.List<GameObject> hiddenByTag = new System.Collections.Generic.List<GameObject>();
+
     void Awake()
     {
         feverManager.feverStarted += new System.EventHandler (OnFeverStarted);
@@ -28,6 +30,7 @@ public class HideObjectsInFever : MonoBehaviour
             // A tag with no active object is skipped instead of throwing.
             if (obj) {
                 obj.SetActive (false);
+                hiddenByTag.Add (obj);
             }
         }
     }
@@ -37,11 +40,12 @@ public class HideObjectsInFever : MonoBehaviour
         foreach (var obj in this.objects) {
             obj.SetActive (true);
         }
-        foreach (var tag in this.tags) {
-            var obj = GameObject.FindWithTag (tag);
+        // Hidden objects can't be found by tag, so the ones hidden at the start are shown again.
+        foreach (var obj in this.hiddenByTag) {
             if (obj) {
                 obj.SetActive (true);
             }
         }
+        hiddenByTag.Clear ();
     }
 }

@@ -31,6 +31,7 @@ public class BoostTests
 		Assert.True(finished);
 		Assert.False(FeverManager.finder.cached.isRunning);
 		Assert.False(Field.finder.cached.itemGenerator.IsBooting);
+		Assert.NotNull(GameObject.Find("FlowerFoodButton"));
 		Assert.IsType<BoostGeneratedItemsDialog>(Game.dialog);
 		var rows = Game.dialog.GetComponentsInChildren<UILabel>().Where(l => l.text.StartsWith("x")).ToArray();
 		Assert.Equal(15, rows.Sum(l => int.Parse(l.text.Substring(1))));
