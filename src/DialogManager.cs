@@ -27,6 +27,8 @@ public class DialogManager : MonoBehaviour
 	{
 		var dialog = (GameObject)Instantiate(Resources.Load("Dialogs/" + typeof(T).Name, typeof(GameObject)));
 		dialog.transform.parent = transform;
+		// In front of the screens, and each dialog in front of the ones already open.
+		dialog.transform.localPosition = new Vector3(0f, 0f, -10f * _dialogs.Count);
 		dialog.transform.localScale = Vector3.one;
 		_dialogs.Add(dialog.GetComponent<Dialog>());
 		return dialog.GetComponent<T>();

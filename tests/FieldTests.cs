@@ -56,6 +56,8 @@ public class FieldTests
 		Field.finder.cached.items.First(i => i.transform.parent.name == "Holder 1").status.birthtime -= TimeSpan.FromSeconds(40);
 		Host.Frame();
 		Assert.Equal("Woolly", State("Holder 1"));
+		Assert.IsType<AdDialog>(Game.dialog);
+		Tap("CloseButton");
 		Tap("FieldBackButton");
 		Tap("FieldButton");
 		Assert.Equal(2, Field.finder.cached.items.Count());

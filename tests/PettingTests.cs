@@ -6,7 +6,7 @@ public class PettingTests
 {
 	public static string State() { return Character.finder.cached.ai.stateManager.currentStateName; }
 
-	public static void Press(string name, bool pressed) { GameObject.Find(name).SendMessage("OnPress", pressed); }
+	public static void Press(string name, bool pressed) { Host.Press(GameObject.Find(name), pressed); }
 
 	[Fact]
 	public void PettingSquashesPaysOnePPAndReturnsToIdle()
@@ -57,6 +57,8 @@ public class PettingTests
 	public void TappingTheMovableAreaShowsTheTouchEffect()
 	{
 		Game.Start(Game.Finished());
+		// The rabbit stands aside: where it stands, it takes the touch.
+		Character.finder.cached.transform.localPosition = new Vector3(-200f, -300f, -1f);
 		Host.Tap(GameObject.Find("MovableArea"));
 		Assert.Equal(UIRoot.list[0].transform, GameObject.Find("Touch Effect(Clone)").transform.parent);
 	}

@@ -47,6 +47,9 @@ public class ShopTests
 		Assert.Equal(Localization.Get("CAGE_ITEM_LOCKED_PURCHASE"), Item("R2").GetComponent<CageItemsViewItem>().tagLabel.text);
 		Host.Tap(r1.gameObject);
 		Assert.Contains(string.Format(Localization.Get("CAGE_ITEM_PURCHASE_CONFIRMATION_FORMAT"), Localization.Get("CAGE_R1")), Game.labels);
+		// The open dialog covers the items: a second tap asks nothing more.
+		Host.Tap(r1.gameObject);
+		Assert.Single(DialogManager.finder.cached.GetComponentsInChildren<Dialog>());
 		Tap("OKButton");
 		Assert.Equal(50, Game.Saved("countable_items", "money"));
 		Assert.Equal("R1", cageItems.Basket().current);

@@ -16,16 +16,14 @@ public class TapjoyTests
 	}
 
 	[Fact]
-	public void TheOpenOfferWallHoldsBackTheInterstitialAndThanksOnClose()
+	public void TheOpenOfferWallCoversTheScreenAndThanksOnClose()
 	{
 		Game.Start(Game.Finished());
-		PlayerPrefs.SetInt("adCount", 5);
 		Host.Tap(GameObject.Find("TapjoyButton"));
 		Assert.True(TapjoyManager.finder.cached.isViewOpen);
+		// The wall takes the touch (and closes), the shop button under it does not.
 		Host.Tap(GameObject.Find("ShopButton"));
-		Host.Tap(GameObject.Find("ShopBackButton"));
-		Assert.Equal(5, PlayerPrefs.GetInt("adCount", 0));
-		Host.Tap(GameObject.Find("TapjoyOfferWall"));
+		Assert.Equal("Home", Game.screen);
 		Assert.False(TapjoyManager.finder.cached.isViewOpen);
 		Assert.Contains(Localization.Get("TAPJOY_VIEW_CLOSE_MESSAGE"), Game.labels);
 	}

@@ -17,6 +17,9 @@ public class TowerTests
 		Assert.Equal(2, Floor());
 		Assert.Equal(1, Game.Saved("countable_items", "money"));
 		Assert.Contains("+1PP", Game.labels);
+		// On the tower the rabbit's collider is off: a touch on it reaches the floor behind, which is ignored.
+		FieldTests.Tap("Character");
+		Assert.Equal(1, Game.Saved("countable_items", "money"));
 		FieldTests.Tap("Floor2");
 		Assert.Equal("Tower", PettingTests.State());
 		Host.Seconds(5);

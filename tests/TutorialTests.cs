@@ -102,7 +102,8 @@ public class TutorialTests
 		Assert.Equal(100, Game.Saved("tutorial", "progress"));
 		Assert.Equal("Home", Game.screen);
 		Assert.Equal("Unlocked Unlocked Unlocked", Locks());
-		// Past the tutorial the Field offers the ads dialog.
+		// Past the tutorial the Field offers the ads dialog, once the login bonus is closed.
+		while (Game.dialog) Ok();
 		Tap("FieldButton");
 		Host.Seconds(1);
 		Assert.IsType<AdDialog>(Game.dialog);

@@ -33,6 +33,7 @@ namespace UnityEngine
       Time.frameCount = 0;
       Input.held = false;
       Input.downFrame = -1;
+      Input.upFrame = -1;
       Input.mousePosition = Vector3.zero;
       guiLabels.Clear();
       log.Clear();
@@ -43,20 +44,16 @@ namespace UnityEngine
       Random.InitState(0);
     }
 
-    /// <summary>One frame: pending Start, Update, coroutines, LateUpdate, OnGUI, due Destroys, then time += 1/60.</summary>
+    /// <summary>One frame: pending Start, Update, coroutines, pending Start, LateUpdate, OnGUI, due Destroys, then time += 1/60.</summary>
     public static void Frame()
     {
       Time.frameCount++;
-      for (var pending = Pending(); pending.Length > 0; pending = Pending())
-        foreach (var mb in pending)
-          if (!mb.started && mb.enabled && mb.go.live)
-          {
-            mb.started = true;
-            Engine.Call(mb, "Start");
-          }
+      StartPending();
       foreach (var mb in Engine.behaviours.ToArray()) if (Running(mb)) Engine.Call(mb, "Update");
       foreach (var mb in Engine.behaviours.ToArray())
         foreach (var c in mb.coroutines.ToArray()) if (mb && mb.go.live && c.stepped != Time.frameCount) c.Step();
+      // As Unity, what Update made starts before LateUpdate.
+      StartPending();
       foreach (var mb in Engine.behaviours.ToArray()) if (Running(mb)) Engine.Call(mb, "LateUpdate");
       guiLabels.Clear();
       foreach (var mb in Engine.behaviours.ToArray()) if (Running(mb)) Engine.Call(mb, "OnGUI");
@@ -81,23 +78,24 @@ namespace UnityEngine
 
     public static void Quit() { SendAll("OnApplicationQuit", null); }
 
-    /// <summary>Press on go's screen point (its world x, y), a frame, release and click, a frame.</summary>
+    /// <summary>A touch on go: press, release, and a frame more for what it started.</summary>
     public static void Tap(GameObject go)
     {
-      if (!go || !go.live) throw new InvalidOperationException("Tap: " + (go ? go.name : "null") + " is not active in the scene");
-      Input.mousePosition = new Vector3(go.transform.position.x, go.transform.position.y, 0);
-      // As NGUI's camera, the touch goes to the collider in front: a part of the object drawn over it (a "Locked" cover) takes it.
-      RaycastHit hit;
-      if (Physics.Raycast(new Ray(new Vector3(Input.mousePosition.x, Input.mousePosition.y, -1000), new Vector3(0, 0, 1)), out hit, float.PositiveInfinity, -1))
-        for (var t = hit.collider.transform; t != null; t = t.parent)
-          if (t == go.transform) { go = hit.collider.gameObject; break; }
-      Input.held = true;
-      Input.downFrame = Time.frameCount + 1;
-      go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+      Press(go, true);
+      Press(go, false);
       Frame();
-      if (go) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-      if (go) go.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-      Input.held = false;
+    }
+
+    /// <summary>Presses or releases at go's screen point (the middle of its collider, or its position if it has none), and a frame; the UI camera hands the touch to what is in front there.</summary>
+    public static void Press(GameObject go, bool pressed)
+    {
+      if (!go || !go.live) throw new InvalidOperationException("Tap: " + (go ? go.name : "null") + " is not active in the scene");
+      var collider = go.GetComponent<Collider>();
+      var point = collider != null ? collider.bounds.center : go.transform.position;
+      Input.mousePosition = new Vector3(point.x, point.y, 0);
+      Input.held = pressed;
+      if (pressed) Input.downFrame = Time.frameCount + 1;
+      else Input.upFrame = Time.frameCount + 1;
       Frame();
     }
 
@@ -110,6 +108,17 @@ namespace UnityEngine
       if (click == null || text != click) return false;
       click = null;
       return true;
+    }
+
+    static void StartPending()
+    {
+      for (var pending = Pending(); pending.Length > 0; pending = Pending())
+        foreach (var mb in pending)
+          if (!mb.started && mb.enabled && mb.go.live)
+          {
+            mb.started = true;
+            Engine.Call(mb, "Start");
+          }
     }
 
     static MonoBehaviour[] Pending() { return Engine.behaviours.Where(mb => mb && !mb.started && mb.enabled && mb.go.live).ToArray(); }

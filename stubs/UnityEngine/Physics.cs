@@ -1,5 +1,7 @@
-// Stand-in of the Unity engine: Collider, BoxCollider, Camera, Ray, RaycastHit, Physics.Raycast and LayerMask (boxes axis-aligned, rotation ignored).
+// Stand-in of the Unity engine: Collider, BoxCollider, Camera, Ray, RaycastHit, Physics.Raycast/RaycastAll and LayerMask (boxes axis-aligned, rotation ignored).
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -44,32 +46,33 @@ namespace UnityEngine
   public struct RaycastHit
   {
     public Collider collider { get; internal set; }
+    public float distance { get; internal set; }
   }
 
   public static class Physics
   {
-    /// <summary>The nearest enabled collider, on a live object of a layer in layerMask, whose world box the ray enters.</summary>
+    /// <summary>The nearest of RaycastAll's hits (the first found of equally near ones).</summary>
     public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
     {
-      hitInfo = new RaycastHit();
-      float best = maxDistance;
-      bool hit = false;
+      var hits = RaycastAll(ray, maxDistance, layerMask);
+      hitInfo = hits.OrderBy(h => h.distance).FirstOrDefault();
+      return hits.Length > 0;
+    }
+
+    /// <summary>Every enabled collider, on a live object of a layer in layerMask, whose world box the ray enters.</summary>
+    public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
+    {
+      var hits = new List<RaycastHit>();
       foreach (var go in Engine.objects.ToArray())
       {
         if (!go.live || (layerMask & (1 << go.layer)) == 0) continue;
         foreach (var c in go.GetComponents<Collider>())
         {
           float d;
-          if (c.enabled && Enter(ray, c.bounds, out d) && d <= best)
-          {
-            if (hit && d == best) continue;
-            best = d;
-            hit = true;
-            hitInfo = new RaycastHit { collider = c };
-          }
+          if (c.enabled && Enter(ray, c.bounds, out d) && d <= maxDistance) hits.Add(new RaycastHit { collider = c, distance = d });
         }
       }
-      return hit;
+      return hits.ToArray();
     }
 
     static bool Enter(Ray ray, Bounds b, out float distance)

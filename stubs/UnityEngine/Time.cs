@@ -16,11 +16,14 @@ namespace UnityEngine
   {
     internal static bool held;
     internal static int downFrame = -1;
+    internal static int upFrame = -1;
 
     public static Vector3 mousePosition { get; internal set; }
 
     public static bool GetMouseButton(int button) { return button == 0 && held; }
 
     public static bool GetMouseButtonDown(int button) { return button == 0 && held && downFrame == Time.frameCount; }
+
+    public static bool GetMouseButtonUp(int button) { return button == 0 && !held && upFrame == Time.frameCount; }
   }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Tapjoy plugin: the offer wall is a full-screen view (an object in the scene, closed by tapping it); the point balance is tapPoints (0 unless a test sets it).
+// Stand-in for the Tapjoy plugin: the offer wall is a full-screen view (an object in front of the scene that covers it, closed by tapping it); the point balance is tapPoints (0 unless a test sets it).
 using System;
 using UnityEngine;
 
@@ -16,7 +16,10 @@ public static class TapjoyPlugin
 	public static void ShowOffers()
 	{
 		Debug.Log("Tapjoy: ShowOffers");
-		new GameObject("TapjoyOfferWall").AddComponent<TapjoyOfferWall>();
+		var wall = new GameObject("TapjoyOfferWall");
+		wall.transform.position = new Vector3(0f, 0f, -10f);
+		wall.AddComponent<BoxCollider>().size = new Vector3(100f, 100f, 1f);
+		wall.AddComponent<TapjoyOfferWall>();
 		Raise(ref viewOpened, TapjoyViewType.FULL_SCREEN_AD);
 	}
 
