@@ -9,10 +9,24 @@ public class EvolutionTests
 		Host.Tap(Game.dialog.transform.Find("CloseButton").gameObject);
 	}
 
-	[Fact]
-	public void LevelUpWithTheNewBasketEvolvesAndLeadsToTheDetail()
+	/// <summary>The N-th character of the collection screen.</summary>
+	static GameObject Item(int n)
 	{
-		FeedingTests.Feed(30, "}, \"cage_items\": {\"Basket\": {\"current\": \"R1\"}}, \"character\": {\"level\": 2}");
+		return ScreenManager.finder.cached.currentState.screen.GetComponentsInChildren<CharacterCollectionViewItem>()[n - 1].gameObject;
+	}
+
+	[Fact]
+	public void LevelUpWithTheNewBasketEvolvesAndTheCollectionLeadsToEachDetail()
+	{
+		Game.Start(Game.Finished(", \"countable_items\": {\"carrots\": 30}, \"cage_items\": {\"Basket\": {\"current\": \"R1\"}}, \"character\": {\"level\": 2}"));
+		Host.Tap(GameObject.Find("CollectionButton"));
+		Assert.Contains("Rabbit", Game.labels);
+		Assert.DoesNotContain("Clown", Game.labels);
+		Host.Tap(Item(2));
+		Assert.Equal("CharacterCollection", Game.screen);
+		Host.Tap(GameObject.Find("BackButton"));
+		Host.Tap(GameObject.Find("Basket"));
+		Host.Seconds(4f);
 		Assert.IsType<LevelUpDialog>(Game.dialog);
 		Assert.Contains("Level up!", Game.labels);
 		Assert.Contains("3", Game.labels);
@@ -28,6 +42,21 @@ public class EvolutionTests
 		Assert.Equal("CharacterDetail", Game.screen);
 		Assert.Null(Game.dialog);
 		Assert.Contains("Clown Rabbit", Game.labels);
+		Host.Tap(GameObject.Find("BackButton"));
+		Host.Tap(GameObject.Find("CollectionButton"));
+		Assert.Equal(new[] { "Rabbit", "Clown" }, Game.labels.Intersect(new[] { "Rabbit", "Clown" }));
+		Host.Tap(Item(1));
+		Assert.Contains("Plain Rabbit", Game.labels);
+		Host.Tap(GameObject.Find("BackButton"));
+		Host.Tap(Item(2));
+		Assert.Contains("Clown Rabbit", Game.labels);
+		Assert.Contains("A rabbit who loves the new basket.", Game.labels);
+		Assert.Contains("Needed cage items", Game.labels);
+		var items = GameObject.Find("CharacterDetail(Clone)").GetComponentInChildren<NyankoEvolutionRequirementsView>();
+		Assert.Equal(new[] { "R1", "T0", "O0" }, new[] { items.basket, items.tower, items.ornament }.Select(s => s.spriteName));
+		Host.Tap(GameObject.Find("BackButton"));
+		Host.Tap(GameObject.Find("BackButton"));
+		Assert.Equal("Home", Game.screen);
 	}
 
 	[Theory]
@@ -38,26 +67,6 @@ public class EvolutionTests
 	{
 		FeedingTests.Feed(carrots, "}, \"cage_items\": {\"Basket\": {\"current\": \"" + basket + "\"}}, \"character\": {\"level\": " + level + "}");
 		Assert.Equal(evolves ? "Clown" : "Normal", DataFinder.Cached<ICharacterData>().current);
-	}
-
-	[Fact]
-	public void DetailShowsTheCharacterAndItsRequirementsAndCollectionLeadsBack()
-	{
-		Game.Start(Game.Finished(", \"character\": {\"level\": 2, \"current\": \"Clown\"}"));
-		ScreenManager.finder.cached.GoToHamsterDetail();
-		var view = ScreenManager.finder.cached.currentState.screen.GetComponent<CharacterDetailView>();
-		view.Show(CharacterManager.finder.cached.current);
-		Host.Frame();
-		Assert.Contains("A rabbit who loves the new basket.", Game.labels);
-		Assert.Contains("Needed cage items", Game.labels);
-		var items = view.GetComponentInChildren<NyankoEvolutionRequirementsView>();
-		Assert.Equal(new[] { "R1", "T0", "O0" }, new[] { items.basket, items.tower, items.ornament }.Select(s => s.spriteName));
-		Host.Tap(GameObject.Find("BackButton"));
-		Assert.Equal("Home", Game.screen);
-		ScreenManager.finder.cached.GoToHamsterCollectionView();
-		Assert.Equal("CharacterCollection", Game.screen);
-		Host.Tap(GameObject.Find("BackButton"));
-		Assert.Equal("Home", Game.screen);
 	}
 
 	[Theory]
