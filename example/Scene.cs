@@ -92,7 +92,7 @@ public static class Scene
 		arrow.arrow = Child(arrow.gameObject, "Arrow");
 		arrow.arrow.AddComponent<UISprite>().spriteName = "Arrow";
 		arrow.arrow.SetActive(false);
-		// The fever's sheep god rises 400 px in front of the screens and sets again; the booster button hides meanwhile.
+		// The fever's sheep god rises 400 px in front of the screens and sets again; the booster button and the ways off the field hide.
 		var god = Child(ui, "SheepGod", "Untagged", -50f).AddComponent<SheepGod>();
 		god.feverManager = fever;
 		god.root = Child(god.gameObject, "Root");
@@ -105,7 +105,7 @@ public static class Scene
 		var hide = Child(ui, "HideObjectsInFever").AddComponent<HideObjectsInFever>();
 		hide.feverManager = fever;
 		hide.objects = new GameObject[0];
-		hide.tags = new[] { "FlowerFoodButton" };
+		hide.tags = new[] { "FlowerFoodButton", "FieldBackButton", "FieldToOtherFieldButton" };
 		var screens = Child(ui, "ScreenManager", "ScreenManager", 0f);
 		screens.AddComponent<ScreenManager>();
 		screens.AddComponent<GAViewChangeTracker>();

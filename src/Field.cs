@@ -98,6 +98,7 @@ public class Field : MonoBehaviour
         if (cacheSettings)
         {
             fieldData.fieldItems[fieldMetadata.id] = cacheSettings.settings.fieldSettings.DumpItems(this);
+            fieldData.SetLogoutTime(fieldMetadata.id, DateTime.UtcNow);
         }
     }
 

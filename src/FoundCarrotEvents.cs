@@ -21,15 +21,15 @@ public class FoundCarrotEvents : MonoBehaviour
     }
 
     /// <summary>
-    /// Keeps the last dialog's carrot. Only the NewCarrot type shows the message, and closing that
-    /// message opens this carrot's detail screen.
+    /// Keeps the last dialog's carrot. Only the NewCarrot type past the tutorial shows the message,
+    /// and closing that message opens this carrot's detail screen.
     /// </summary>
     private void AllCarrotDialogsClosed(object sender, AllCarrotDialogsClosedEventArgs e)
     {
         _metadata = e.lastModal.fieldItemMetadata;
         TryEarnFlowerFood(() =>
         {
-            if (e.lastModal.messageType == CarrotFoundMessageType.NewCarrot)
+            if (!isInTutorial && e.lastModal.messageType == CarrotFoundMessageType.NewCarrot)
             {
                 var dialog = DialogManager.finder.cached.ShowDialog<MessageDialog>();
                 dialog.text = Localization.Get("NEW_CARROT");

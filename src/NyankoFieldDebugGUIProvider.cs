@@ -8,7 +8,7 @@ using System.Linq;
 public static class NyankoFieldDebugGUIProvider {
 
 	public static DebugGUI.Control GetControl() {
-		var field = Field.finder.cached;
+		var field = Field.finder.Find();
 		var panel = new DebugGUI.Panel();
 
 		panel.controls.Add(new DebugGUI.LabelField("次のフィールドアイテム誕生まであと", () => {

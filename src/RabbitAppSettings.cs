@@ -82,7 +82,8 @@ public class RabbitAppSettings : AppSettings
     switch (type)
     {
       case "Home": return RabbitHomeDebugGUIProvider.GetControl();
-      case "Field": return NyankoFieldDebugGUIProvider.GetControl();
+      case "Field":
+      case "HillField": return NyankoFieldDebugGUIProvider.GetControl();
     }
     return base.GetDebugGUIControl(type);
   }

@@ -3,8 +3,8 @@ using System.Collections;
 using System.Linq;
 
 /// <summary>
-/// Carrot fields: each dumped item is a table of its holder id, metadata id, birthtime
-/// (DateTime.ToBinary) and harvested flag.
+/// Carrot fields: each dumped item is a table of its holder id, metadata id, age in seconds and
+/// harvested flag. The age does not grow while stored: the time away is added by SkipTime.
 /// </summary>
 public class RabbitFieldSettings : FieldSettings
 {
@@ -33,7 +33,7 @@ public class RabbitFieldSettings : FieldSettings
             items.Add(new Hashtable {
                 { "holder", holder.id },
                 { "metadata", status.metadata.id },
-                { "birthtime", status.birthtime.ToBinary() },
+                { "age", (DateTime.UtcNow - status.birthtime).TotalSeconds },
                 { "harvested", status.harvested }
             });
         }
@@ -50,7 +50,7 @@ public class RabbitFieldSettings : FieldSettings
         metadataId = (string)item["metadata"];
         status = new CarrotStatus {
             metadata = AppSettingsManager.cachedSettings.fieldItems[metadataId],
-            birthtime = DateTime.FromBinary(Convert.ToInt64(item["birthtime"])),
+            birthtime = DateTime.UtcNow.AddSeconds(-Convert.ToDouble(item["age"])),
             harvested = Convert.ToBoolean(item["harvested"])
         };
     }

@@ -7,6 +7,9 @@ public class BoostTests
 {
 	static bool finished;
 
+	/// <summary>The booster button and the ways off the field, hidden while the fever runs.</summary>
+	static readonly string[] ways = { "FlowerFoodButton", "FieldBackButton", "HillButton" };
+
 	static void StartOnTheField(int boosters, string items = "")
 	{
 		Game.Start(FieldTests.Save(items).Replace("\"field\"", "\"countable_items\": {\"booster\": " + boosters + ", \"carrot_White\": 1}, \"field\""));
@@ -24,14 +27,14 @@ public class BoostTests
 		Assert.True(FeverManager.finder.cached.isRunning);
 		Assert.True(Field.finder.cached.itemGenerator.IsBooting);
 		Assert.True(GameObject.Find("SheepGod").transform.Find("Root").gameObject.activeSelf);
-		Assert.Null(GameObject.Find("FlowerFoodButton"));
+		Assert.All(ways, n => Assert.Null(GameObject.Find(n)));
 		Host.Seconds(10.5f);
 		Assert.False(finished);
 		Host.Seconds(0.6f);
 		Assert.True(finished);
 		Assert.False(FeverManager.finder.cached.isRunning);
 		Assert.False(Field.finder.cached.itemGenerator.IsBooting);
-		Assert.NotNull(GameObject.Find("FlowerFoodButton"));
+		Assert.All(ways, n => Assert.NotNull(GameObject.Find(n)));
 		Assert.IsType<BoostGeneratedItemsDialog>(Game.dialog);
 		var rows = Game.dialog.GetComponentsInChildren<UILabel>().Where(l => l.text.StartsWith("x")).ToArray();
 		Assert.Equal(15, rows.Sum(l => int.Parse(l.text.Substring(1))));

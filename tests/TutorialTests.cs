@@ -49,13 +49,19 @@ public class TutorialTests
 		Tap("FieldButton");
 		Phase(20, "Field", "TUTORIAL_HARVEST_WOOL", "Field");
 		Ok();
-		// A carrot ripens a minute of real time after it grows: the player waits, then taps the field.
-		Host.Seconds(11);
-		System.Threading.Thread.Sleep(60000);
-		WaitFor(() => Game.dialog, () => { for (int i = 1; i <= 9; i++) Tap("Holder " + i); });
+		// Carrots ripen a minute after they grow: five minutes skipped on the debug panel, the player harvests.
+		Host.ClickGui("5 分");
+		Host.Frames(2);
+		Tap("Holder 1");
 		Assert.IsType<CarrotDialog>(Game.dialog);
 		Ok();
-		Ok();
+		// A found carrot keeps the player on the Field until there are 15 carrots.
+		Phase(20, "Field", null, "Field");
+		Assert.Null(Game.dialog);
+		for (int i = 2; i <= 9 && progress == 20; i++) {
+			Tap("Holder " + i);
+			if (Game.dialog is CarrotDialog) Ok();
+		}
 		Phase(25, "Field", "TUTORIAL_FEVER", "FlowerFoodButton");
 		Assert.Equal(1, Game.items.Booster().count);
 		Ok();
