@@ -159,6 +159,17 @@ public abstract class AppSettings
   }
 
   /// <summary>
+  /// How long the treasure box stays hidden after it was opened.
+  /// </summary>
+  public virtual System.TimeSpan treasureBoxInterval
+  {
+    get
+    {
+      return System.TimeSpan.FromHours(1);
+    }
+  }
+
+  /// <summary>
   /// Sorts with the metadata's own ordering and returns the last character that can evolve, or null
   /// if none can.
   /// </summary>

@@ -16,11 +16,11 @@ public class CharacterJump : MonoBehaviour
     private bool _jumping;
     private ParabolicCurve _curve;
 
-    public bool isJumping { get { return _jumping; } }
+    public bool isJumping { get { return _targetPosition != null; } }
 
     public void JumpTo(Vector3 targetPosition, Action onFinished = null)
     {
-        // A jump already requested or in flight ignores new requests until it lands.
+        // A jump already requested or in flight ignores new requests until it lands or is aborted.
         if (_targetPosition != null)
             return;
 
@@ -33,6 +33,7 @@ public class CharacterJump : MonoBehaviour
     {
         iTween.StopByName(gameObject, "jump");
         _character.GetAnimator().PlayAnimation("Idle");
+        _targetPosition = null;
         _jumping = false;
     }
 

@@ -73,10 +73,19 @@ public class TreasureBox : MonoBehaviour
         // Time.timeScale is changed.
         _countDownTimer = new CountDownTimer(() => Time.realtimeSinceStartup);
         _countDownTimer.Start(generationTime);
+        if (!isWaitOver)
+        {
+            Hide();
+        }
     }
 
     private void Update()
     {
+        if (!this.treasureBoxSprite.enabled && isWaitOver)
+        {
+            Show();
+            _countDownTimer.Restart(generationTime);
+        }
         // Particles are emitted only while the box is visible; a generationTime of zero turns the
         // periodic emission off.
         if (this.treasureBoxSprite.enabled && generationTime != 0.0f && _countDownTimer.isZero)
@@ -102,10 +111,12 @@ public class TreasureBox : MonoBehaviour
 
         spriteAnimator.enabled = true;
         spriteAnimator.PlayAnimation("Open", false, 6);
-        // The handler is added on every click that gets past the guard, and it runs when the open
-        // animation finishes.
-        spriteAnimator.AnimationFinished += (sender, e) =>
+        // The handler removes itself, so a box shown again and reopened gives one reward; it runs
+        // when the open animation finishes.
+        EventHandler opened = null;
+        opened = (sender, e) =>
         {
+            spriteAnimator.AnimationFinished -= opened;
             // The open time is saved before the reward is rolled, so the box counts as opened even
             // if the player later declines the video.
             DataFinder.Cached<ITreasureBoxData>().lastOpenedAt = DateTime.UtcNow;
@@ -129,12 +140,25 @@ public class TreasureBox : MonoBehaviour
                 Hide();
             }
         };
+        spriteAnimator.AnimationFinished += opened;
 
         // The sound object is destroyed once its clip has finished, so each click leaves no
         // lingering instances.
         var obj = (GameObject)Instantiate(Resources.Load("SE/Treasure Sound", typeof(GameObject)));
         Destroy(obj, obj.audio.clip.length);
 
+    }
+
+    /// <summary>
+    /// Whether the wait since the box was last opened has passed; true for a box never opened.
+    /// </summary>
+    private bool isWaitOver
+    {
+        get
+        {
+            var lastOpenedAt = DataFinder.Cached<ITreasureBoxData>().lastOpenedAt;
+            return !lastOpenedAt.HasValue || DateTime.UtcNow - lastOpenedAt.Value >= AppSettingsManager.cachedSettings.treasureBoxInterval;
+        }
     }
 
     /// <summary>

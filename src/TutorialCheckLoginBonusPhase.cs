@@ -61,6 +61,7 @@ public class TutorialCheckLoginBonusPhase : MonoBehaviour, IState, ITutorialPhas
         ornamentFixedData.lastFixedAt = DateTime.UtcNow;
         treasureBoxData.lastOpenedAt = DateTime.UtcNow;
         SaveManager.finder.cached.Save();
+        TreasureBox.finder.cached.Hide();
     }
 
     /// <summary>

@@ -5,17 +5,24 @@ public class TowerTests
 {
 	static int Floor() { return Character.finder.cached.GetComponent<CharacterFloorLocation>().current; }
 
-	[Fact]
-	public void TheRabbitClimbsToTheTappedFloorPaysAndComesBackDown()
+	/// <param name="petAfter">0.8 s: the jump is requested, not yet in flight; 1.2 s: in flight.</param>
+	[Theory]
+	[InlineData(0.8f)]
+	[InlineData(1.2f)]
+	public void TheRabbitClimbsToTheTappedFloorAfterAJumpCutShortByPettingPaysAndComesBackDown(float petAfter)
 	{
 		Game.Start(Game.Finished());
+		FieldTests.Tap("Floor1");
+		Host.Seconds(petAfter);
+		FieldTests.Tap("Character");
+		Host.Seconds(1);
 		FieldTests.Tap("Floor2");
 		Assert.Equal("Jump", PettingTests.State());
 		FieldTests.Tap("Floor1");
 		Host.Seconds(3);
 		Assert.Equal("Tower", PettingTests.State());
 		Assert.Equal(2, Floor());
-		Assert.Equal(1, Game.Saved("countable_items", "money"));
+		Assert.Equal(2, Game.Saved("countable_items", "money"));
 		Assert.Contains("+1PP", Game.labels);
 		FieldTests.Tap("Floor2");
 		Assert.Equal("Tower", PettingTests.State());

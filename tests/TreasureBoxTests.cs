@@ -39,6 +39,24 @@ public class TreasureBoxTests
 		Assert.StartsWith("item_", ((TreasureItemDialog)Game.dialog).itemSprite.spriteName);
 	}
 
+	[Fact]
+	public void AnOpenedBoxIsShownAgainOnlyOnceItsWaitHasPassed()
+	{
+		Game.Start(Game.Finished());
+		var box = TreasureBox.finder.cached;
+		System.Action open = () => { Random.InitState(1); Host.Tap(box.gameObject); Host.Seconds(1.5f); Host.Tap(GameObject.Find("CloseButton")); };
+		open();
+		DataFinder.Cached<ITreasureBoxData>().lastOpenedAt -= AppSettingsManager.cachedSettings.treasureBoxInterval;
+		Host.Frame();
+		Assert.True(box.treasureBoxSprite.enabled);
+		Assert.Single(box.GetComponentsInChildren<CleaningParticlesGenerator>());
+		open();
+		Assert.Equal(12, Game.Saved("countable_items", "money"));
+		ShopTests.Tap("ShopButton");
+		ShopTests.Tap("ShopBackButton");
+		Assert.False(TreasureBox.finder.cached.treasureBoxSprite.enabled);
+	}
+
 	[Theory]
 	[InlineData(0, 7, false, 0, 9, "item_pp_few")]
 	[InlineData(49, 8, false, 0, 9, "item_pp_few")]

@@ -101,6 +101,7 @@ public class TutorialTests
 		WaitFor(() => progress == 100, () => { if (Game.dialog) Ok(); });
 		Assert.Equal(100, Game.Saved("tutorial", "progress"));
 		Assert.Equal("Home", Game.screen);
+		Assert.False(TreasureBox.finder.cached.treasureBoxSprite.enabled);
 		Assert.Equal("Unlocked Unlocked Unlocked", Locks());
 		// Past the tutorial the Field offers the ads dialog.
 		Tap("FieldButton");
