@@ -32,6 +32,7 @@ public class CharacterJump : MonoBehaviour
     public void Abort()
     {
         iTween.StopByName(gameObject, "jump");
+        _scheduler.CancelAllEvents();
         _character.GetAnimator().PlayAnimation("Idle");
         _targetPosition = null;
         _jumping = false;

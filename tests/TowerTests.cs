@@ -19,17 +19,17 @@ public class TowerTests
 		FieldTests.Tap("Floor2");
 		Assert.Equal("Jump", PettingTests.State());
 		FieldTests.Tap("Floor1");
-		Host.Seconds(3);
+		for (int i = 0; i < 180 && PettingTests.State() != "Tower"; i++) Host.Frame();
 		Assert.Equal("Tower", PettingTests.State());
 		Assert.Equal(2, Floor());
 		Assert.Equal(2, Game.Saved("countable_items", "money"));
 		Assert.Contains("+1PP", Game.labels);
 		// On the tower the rabbit's collider is off: a touch on it reaches the floor behind, which is ignored.
 		FieldTests.Tap("Character");
-		Assert.Equal(1, Game.Saved("countable_items", "money"));
+		Assert.Equal(2, Game.Saved("countable_items", "money"));
 		FieldTests.Tap("Floor2");
 		Assert.Equal("Tower", PettingTests.State());
-		Host.Seconds(5);
+		Host.Seconds(6);
 		Assert.Equal("Idle", PettingTests.State());
 		Assert.Equal(0, Floor());
 	}

@@ -55,6 +55,10 @@ public class TreasureBoxTests
 		ShopTests.Tap("ShopButton");
 		ShopTests.Tap("ShopBackButton");
 		Assert.False(TreasureBox.finder.cached.treasureBoxSprite.enabled);
+		// Hidden, the box takes no touch.
+		ShopTests.Tap("TreasureBox");
+		Host.Seconds(1.5f);
+		Assert.Null(Game.dialog);
 	}
 
 	[Theory]
