@@ -6,6 +6,11 @@ using System.Collections;
 /// </summary>
 public class CarrotGrowingState : MonoBehaviour, IState {
 
+	/// <summary>
+	/// Forced growth (the field debug panel's 苗を成長させる): entering makes the carrot ripe.
+	/// </summary>
+	public bool ripen;
+
 	private FieldItem _item;
 
 	void Awake() {
@@ -14,6 +19,8 @@ public class CarrotGrowingState : MonoBehaviour, IState {
 
 	public void OnEnter(Hashtable parameters) {
 		_item.animator.PlayAnimation("Naked");
+		if (ripen)
+			_item.status.harvestable = true;
 	}
 
 	public void OnExit() {
