@@ -37,7 +37,7 @@ public static class BundleVersion {
 		}
 	}
 
-	private static IImpl _impl = new AndroidImpl();
+	private static IImpl _impl = Application.platform == RuntimePlatform.Android ? (IImpl)new AndroidImpl() : new DefaultImpl();
 
 	public static string bundleVersion {
 		get {

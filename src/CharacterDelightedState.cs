@@ -14,7 +14,7 @@ public class CharacterDelightedState : MonoBehaviour, ICharacterState
 
     public void OnEnter(Hashtable parameters)
 	{
-        // Five hearts are staggered 0, 0.1, 0.2, 0.3 and 0.4 frame-counted units apart.
+        // Five hearts are staggered 0, 0.1, 0.2, 0.3 and 0.4 seconds after entry.
         for (var i = 0; i < 5; i++)
         {
             _scheduler.ScheduleEvent(() => CreateHeart(), 0.1f * i);
@@ -36,7 +36,7 @@ public class CharacterDelightedState : MonoBehaviour, ICharacterState
     private void Awake()
     {
         _scheduler = gameObject.AddComponent<EventScheduler>();
-        _scheduler.time = () => Time.frameCount;
+        _scheduler.time = () => Time.time;
     }
 
     private void CreateHeart()

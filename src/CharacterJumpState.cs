@@ -41,6 +41,7 @@ public class CharacterJumpState : MonoBehaviour, ICharacterState
     public void OnExit()
     {
         Basket.finder.cached.touchLocker.Unlock (this);
+        _scheduler.CancelAllEvents();
 
         if (_character.GetWalk().isWalking) {
             _character.GetWalk().Abort();

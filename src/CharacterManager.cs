@@ -25,7 +25,7 @@ public class CharacterManager : MonoBehaviour
     public void ChangeCharacter(string characterId)
     {
         // Read before UnlockCharacter, so it reflects the unlock state from before this call.
-        _isCurrentCharacterNew = characterData.IsCharacterUnlocked(characterId);
+        _isCurrentCharacterNew = !characterData.IsCharacterUnlocked(characterId);
         characterData.UnlockCharacter(characterId);
         characterData.current = characterId;
         // The selection is persisted before the visuals are refreshed.

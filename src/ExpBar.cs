@@ -20,6 +20,7 @@ public class ExpBar : MonoBehaviour
         else
         {
             iTween.Stop(gameObject);
+            _scheduler.CancelAllEvents();
             if (!lap && progress >= progressBar.value)
             {
                 _scheduler.ScheduleEvent(() =>

@@ -74,7 +74,7 @@ public class FieldItemGenerator : MonoBehaviour
         _countDownTimer.Start(generationTime);
 
         // On the first visit only the stamp is set. With generationTime 10, 25 s away grows 2 and
-        // resets the stamp. 7 s away grows none and keeps the old stamp, so the time accumulates.
+        // resets the stamp. 7 s away grows none and keeps the old stamp until the field's next dump.
         if (fieldData.GetLogoutTime(field.fieldMetadata.id).HasValue)
         {
             var passedTime = (float) (DateTime.UtcNow - fieldData.GetLogoutTime(field.fieldMetadata.id).Value).TotalSeconds;

@@ -57,13 +57,12 @@ public class IAPProductsRequest : System.IDisposable, IIAPProductsRequest {
 			return;
 		}
 
-		if (disposing) {
-		}
-
 		// Product wrappers are disposed before the request itself is released. The finalizer path
-		// does the same.
-		foreach (var product in _products.Values) {
-			product.Dispose();
+		// leaves them to their own finalizers.
+		if (disposing) {
+			foreach (var product in _products.Values) {
+				product.Dispose();
+			}
 		}
 
 		IAPManagerHelper.CrossPlatformCall(this, "_Release");

@@ -41,8 +41,8 @@ public class LevelManager : MonoBehaviour
         this.exp += exp;
 
         // Gains at most one level per call. Exp resets to 0 and any surplus is dropped: needing
-        // 100, holding 90 and adding 30 gives level+1 with exp 0.
-        if (this.exp >= LevelHelper.settings.GetExpForLevel(this.level + 1))
+        // 100, holding 90 and adding 30 gives level+1 with exp 0. At the max level exp only adds up.
+        if (!isLevelMax && this.exp >= LevelHelper.settings.GetExpForLevel(this.level + 1))
         {
             this.level++;
 

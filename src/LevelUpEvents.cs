@@ -28,7 +28,7 @@ public class LevelUpEvents : MonoBehaviour {
 				var yesNoDialog = DialogManager.finder.cached.ShowDialog<MessageDialog>();
 				yesNoDialog.text = Localization.Get("NEW_FIELD_ADDED");
 			}
-			if (e.lastModal.messageType == LevelUpMessageType.Evolution && !CharacterManager.finder.cached.isCurrentCharacterNew) {
+			if (e.lastModal.messageType == LevelUpMessageType.Evolution && CharacterManager.finder.cached.isCurrentCharacterNew) {
 				DialogManager.finder.cached.QueueDialog<MessageDialog>(null, dialog => {
 					dialog.text = Localization.Get("NEW_EVOLUTION_ADDED");
 					dialog.dialog.closed += OnMessageDialogClosed;

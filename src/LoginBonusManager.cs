@@ -31,7 +31,7 @@ public class LoginBonusManager : MonoBehaviour
 
     /// <summary>
     /// Grants absence, streak and cumulative bonuses, each queuing its own dialog. Returns true
-    /// only if something was granted; only then is the login stamped and saved.
+    /// only if something was granted. Every login is stamped and saved.
     /// </summary>
     public bool CheckLoginBonus()
     {
@@ -97,13 +97,12 @@ public class LoginBonusManager : MonoBehaviour
             }
         }
 
-        // If nothing was granted, lastUpdatedAt is left alone, so day counts keep measuring from
-        // the last rewarded login.
+        // Stamped even if nothing was granted, so a later login the same day counts no new day.
+        this.loginBonusData.lastUpdatedAt = now;
+        SaveManager.finder.cached.Save();
+
         if (bonusReceived)
         {
-            this.loginBonusData.lastUpdatedAt = now;
-            SaveManager.finder.cached.Save();
-
             return true;
         }
 

@@ -37,13 +37,15 @@ public class MovableCharacterWalk : MonoBehaviour
     {
         _character.GetAnimator().PlayAnimation("Idle");
 
-        // The target is cleared before the callback, so isWalking is false inside it.
+        // The target and callback are cleared before the callback, so isWalking is false inside it
+        // and a walk it starts keeps its own callback.
         _targetPos = null;
 
-        if (_onStop != null)
+        var onStop = _onStop;
+        _onStop = null;
+        if (onStop != null)
         {
-            _onStop();
-            _onStop = null;
+            onStop();
         }
     }
 

@@ -30,6 +30,8 @@ public class NyankoEvolutionRequirementsView : MonoBehaviour, IEvolutionRequirem
 	public void Show(CharacterMetadata character) {
 		// Cast throws if the metadata is not a RabbitMetadata.
 		var rabbit = (RabbitMetadata) character;
+		// Shadow atlases of an earlier Show are released first.
+		OnDestroy();
 		
 		items.text = Localization.Get("DETAIL_REQUIRE_CAGE_ITEMS");
 

@@ -28,7 +28,7 @@ public class SubCharacterManager : MonoBehaviour {
 	public void ChangeCharacter(string characterId) {
 		// The flag is read before UnlockCharacter. Reading it afterwards would always see the id
 		// as unlocked.
-		_isCurrentCharacterNew = characterData.IsCharacterUnlocked(characterId);
+		_isCurrentCharacterNew = !characterData.IsCharacterUnlocked(characterId);
 
 		characterData.UnlockCharacter(characterId);
 		characterData.current = characterId;

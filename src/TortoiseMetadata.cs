@@ -20,9 +20,8 @@ public class TortoiseMetadata : CharacterMetadata
 
 	public override bool CanEvolve(EvolutionRequirements requirements)
 	{
-		// This casts to CatEvolutionRequirements, so passing TortoiseEvolutionRequirements always
-		// returns false.
-		var reqs = requirements as CatEvolutionRequirements;
+		// Any other requirements type returns false.
+		var reqs = requirements as TortoiseEvolutionRequirements;
 		if (reqs == null) return false;
 
 		bool result = (evolutionLevel <= reqs.level

@@ -75,6 +75,9 @@ public class TutorialFeverPhase : MonoBehaviour, IState, ITutorialPhase
         var backButton = _backButton.Cached();
         if (backButton)
             backButton.Unlock();
+        var boostManager = InstantBoostManager.finder.Cached();
+        if (boostManager)
+            boostManager.boostFinished -= OnBoostFinished;
         if (_dialog)
             _dialog.dialog.Close();
     }
@@ -117,7 +120,7 @@ public class TutorialFeverPhase : MonoBehaviour, IState, ITutorialPhase
     /// <param name="e">e</param>
     private void OnBoostFinished(object sender, System.EventArgs e)
     {
-        // The handler removes itself because nothing else unsubscribes it, including OnExit.
+        // The handler removes itself, as OnExit does when the phase is left before the boost ends.
         InstantBoostManager.finder.cached.boostFinished -= OnBoostFinished;
         TutorialManager.finder.cached.GoToPhase(30);
     }

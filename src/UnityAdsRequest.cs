@@ -44,8 +44,8 @@ public class UnityAdsRequest : MonoBehaviour
         const int retryLimit = 50;
         var retryCount = retryLimit;
 
-        // Readiness is checked for the default placement (null), not for zoneId.
-        while (!Advertisement.isReady(null))
+        // Readiness is checked for zoneId; null is the default placement.
+        while (!Advertisement.isReady(zoneId))
         {
             if (retryCount == 0)
             {

@@ -31,6 +31,7 @@ public class EvolutionTests
 		Assert.Contains("Level up!", Game.labels);
 		Assert.Contains("3", Game.labels);
 		Assert.Equal("Clown", CharacterManager.finder.cached.current.id);
+		Assert.True(CharacterManager.finder.cached.isCurrentCharacterNew);
 		Assert.StartsWith("Clown_", Character.finder.cached.GetComponentInChildren<UISprite>().spriteName);
 		Close();
 		Assert.Contains("Your rabbit evolved!", Game.labels);

@@ -58,6 +58,6 @@ public class LoginBonusTests
 		Assert.Equal(totalAfter, data.totalLoginDays);
 		Assert.Equal(money, Game.items.GetItem("money").count);
 		Assert.Equal(boosters, Game.items.GetItem("booster").count);
-		Assert.Equal(money + boosters == 0, data.lastUpdatedAt == last);
+		Assert.NotEqual(last, data.lastUpdatedAt);
 	}
 }

@@ -39,6 +39,7 @@ public class TortoiseTests
 		Game.Start(Game.Finished());
 		SubCharacterManager.finder.cached.ChangeCharacter("Pirate");
 		Assert.Equal("Pirate", SubCharacter.finder.cached.animator.character.id);
+		Assert.True(SubCharacterManager.finder.cached.isCurrentCharacterNew);
 		var game = (IDictionary)MiniJSON.Json.Deserialize(File.ReadAllText(Game.savePath));
 		Assert.Equal("Pirate", ((IDictionary)game["sub_character"])["current"]);
 		Game.Restart();
