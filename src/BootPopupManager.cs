@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class BootPopupManager : MonoBehaviour
 {
-    private StateManager _interstitalAdStates;
+    private StateManager _interstitialAdStates;
     private EventScheduler _scheduler;
     private EventScheduler.Event _currentEvent;
 
@@ -51,7 +51,7 @@ public class BootPopupManager : MonoBehaviour
             if (tutorialData.progress < 100)
                 return false;
 
-            if (_interstitalAdStates.currentStateName != "None")
+            if (_interstitialAdStates.currentStateName != "None")
                 return false;
 
             if (TapjoyManager.finder.cached.isViewOpen)
@@ -67,7 +67,7 @@ public class BootPopupManager : MonoBehaviour
         // The scheduler runs on frame count, so the delays passed to ScheduleEvent here count
         // frames.
         _scheduler.time = () => Time.frameCount;
-        _interstitalAdStates = GameObject.FindWithTag("AdMobInterstitials").GetComponent<StateManager>();
+        _interstitialAdStates = GameObject.FindWithTag("AdMobInterstitials").GetComponent<StateManager>();
     }
 
     private void Start()
@@ -84,7 +84,7 @@ public class BootPopupManager : MonoBehaviour
     {
         // A pause or resume caused by the home interstitial or by TreasureBox's Unity Ads must not
         // reset the counter or queue a popup.
-        if (_interstitalAdStates.currentStateName == "ComeBackToHome")
+        if (_interstitialAdStates.currentStateName == "ComeBackToHome")
             return;
 
         if (TreasureBox.finder.cached != null && TreasureBox.finder.cached.DidShowUnityAds)
@@ -92,7 +92,7 @@ public class BootPopupManager : MonoBehaviour
 
         // This reset comes before the PurchasableItems check, so resuming from that screen still
         // resets the count but queues no popup.
-        if (!pause && _interstitalAdStates.currentStateName == "None")
+        if (!pause && _interstitialAdStates.currentStateName == "None")
             adCount = 0;
 
         if (ScreenManager.finder.cached.stateManager.currentStateName == "PurchasableItems")
@@ -139,7 +139,7 @@ public class BootPopupManager : MonoBehaviour
     private void ShowInterstitial(string state)
     {
         if (canShowInterstitial)
-            _interstitalAdStates.ChangeState(state);
+            _interstitialAdStates.ChangeState(state);
 
         return;
     }

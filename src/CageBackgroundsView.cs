@@ -133,7 +133,7 @@ public class CageBackgroundsView : MonoBehaviour
 
 	void OnItemClicked(object sender, EventArgs e)
 	{
-		var dialogrManager = DialogManager.finder.cached;
+		var dialogManager = DialogManager.finder.cached;
 
 		var item = (CageBackgroundsViewItem)sender;
 		var background = cageItemsData.GetBackground();
@@ -147,7 +147,7 @@ public class CageBackgroundsView : MonoBehaviour
 		}
 		else if (IsLock(metadata))
 		{
-			MessageDialog md = dialogrManager.ShowDialog<MessageDialog>();
+			MessageDialog md = dialogManager.ShowDialog<MessageDialog>();
 			md.text = Localization.Get("CAGE_ITEM_LOCKED_CARROT");
 		}
 		else if (background.IsItemOwned(item.id))
@@ -157,7 +157,7 @@ public class CageBackgroundsView : MonoBehaviour
 		else if (DataFinder.Cached<ICountableItemsData>().Money().count >= metadata.price)
 		{
 			var itemLabel = Localization.Get("CAGE_" + item.id.ToString().ToUpper());
-			ConfirmationDialog confirmDialog = dialogrManager.ShowDialog<ConfirmationDialog>();
+			ConfirmationDialog confirmDialog = dialogManager.ShowDialog<ConfirmationDialog>();
 			confirmDialog.text = string.Format(
 				Localization.Get("CAGE_ITEM_PURCHASE_CONFIRMATION_FORMAT"), itemLabel
 			);
@@ -175,7 +175,7 @@ public class CageBackgroundsView : MonoBehaviour
 		}
 		else
 		{
-			MessageDialog md = dialogrManager.ShowDialog<MessageDialog>();
+			MessageDialog md = dialogManager.ShowDialog<MessageDialog>();
 			md.text = Localization.Get("CAGE_ITEM_NOT_ENOUGH_MONEY");
 		}
 	}

@@ -46,9 +46,9 @@ public class Field : MonoBehaviour
     public bool PlaceItemAt(FieldItemStatus status, FieldItemHolder holder)
     {
         Vector3 initialLocalPosition = Vector3.zero;
-        // DestoryItem returns true only when an item was removed, and only then does the new item
+        // DestroyItem returns true only when an item was removed, and only then does the new item
         // start 100 units lower with replaced set.
-        var newItemCreatingMotionRequired = holder.DestoryItem();
+        var newItemCreatingMotionRequired = holder.DestroyItem();
 
         var item = (FieldItem)Instantiate(Resources.Load("Field Item", typeof(FieldItem)));
         item.transform.parent = holder.transform;
@@ -94,10 +94,10 @@ public class Field : MonoBehaviour
 
     public void DumpItems()
     {
-        var cacheSettings = AppSettingsManager.finder.Cached();
-        if (cacheSettings)
+        var settingsManager = AppSettingsManager.finder.Cached();
+        if (settingsManager)
         {
-            fieldData.fieldItems[fieldMetadata.id] = cacheSettings.settings.fieldSettings.DumpItems(this);
+            fieldData.fieldItems[fieldMetadata.id] = settingsManager.settings.fieldSettings.DumpItems(this);
             fieldData.SetLogoutTime(fieldMetadata.id, DateTime.UtcNow);
         }
     }

@@ -42,7 +42,7 @@ public class FieldBooster : MonoBehaviour
 
     private void OnFeverFinished(object sender, EventArgs e)
     {
-        generator.IsBooting = false;
+        generator.IsBoosting = false;
         // The context is made before the products are granted, so it can tell which kinds are new.
         DialogManager.finder.cached.ShowDialog<BoostGeneratedItemsDialog>().context = new BoostGeneratedItemsUIContext(_generatedItems);
         FieldProductAcquisition.AcquireGeneratedProducts(_generatedItems);

@@ -14,7 +14,7 @@ public class FieldItemGenerator : MonoBehaviour
 
     private CountDownTimer _countDownTimer;
 
-    public bool IsBooting { get; set; }
+    public bool IsBoosting { get; set; }
 
     public CountDownTimer countDownTimer
     {
@@ -52,13 +52,13 @@ public class FieldItemGenerator : MonoBehaviour
 
     public BoostGeneratedFieldItems StartBoost()
     {
-        IsBooting = true;
+        IsBoosting = true;
         var generatedItems = new BoostGeneratedFieldItems();
         // Exactly one of the 15 picks, at index 0 to 14, is rare.
-        var random = UnityEngine.Random.Range(0, 15);
+        var rareIndex = UnityEngine.Random.Range(0, 15);
         for (int i = 0; i < 15; i++)
         {
-            var itemMetadata = i == random ? ChooseRareFieldItem() : ChooseFieldItem();
+            var itemMetadata = i == rareIndex ? ChooseRareFieldItem() : ChooseFieldItem();
             GrowFieldItemForBoost(itemMetadata);
             generatedItems.AddGeneratedItem(itemMetadata);
         }
@@ -184,9 +184,9 @@ public class FieldItemGenerator : MonoBehaviour
         var count = (int) (time / generationTime);
         for (int i = 0; i < count; i++)
         {
-            var intevalned = count - i;
+            var intervalsAgo = count - i;
             FieldItemMetadata itemMetadata = ChooseFieldItem();
-            FieldItemStatus status = settings.fieldSettings.CreateStatus(itemMetadata, now - TimeSpan.FromSeconds(generationTime * intevalned));
+            FieldItemStatus status = settings.fieldSettings.CreateStatus(itemMetadata, now - TimeSpan.FromSeconds(generationTime * intervalsAgo));
             // Stops at the first placement that fails, when no holder is free or replaceable.
             if (!field.PlaceItemAtRandomLocation(status)) {
                 break;

@@ -15,8 +15,8 @@ public class FieldItemHarvester : MonoBehaviour
         // Uses held, not just pressed, so dragging across crops harvests each one it touches.
         if (Input.GetMouseButton(0))
         {
-            // Taps are ignored while the generator's IsBooting flag is set.
-            if (Field.finder.cached.itemGenerator.IsBooting)
+            // Taps are ignored while the generator's IsBoosting flag is set.
+            if (Field.finder.cached.itemGenerator.IsBoosting)
             {
                 return;
             }

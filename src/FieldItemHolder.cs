@@ -17,7 +17,7 @@ public class FieldItemHolder : MonoBehaviour
     /// Unity defers Destroy to frame end, so the reference is cleared here so that isEmpty is true
     /// at once.
     /// </summary>
-    public bool DestoryItem()
+    public bool DestroyItem()
     {
         if (item)
         {

@@ -15,7 +15,7 @@ public class FieldToOtherFieldButton : MonoBehaviour
         get { return DataFinder.Cached<IFieldData>(); }
     }
 
-    public string TargeFieldId
+    public string TargetFieldId
     {
         get { return targetFieldId; }
     }

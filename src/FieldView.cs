@@ -31,7 +31,7 @@ public class FieldView : MonoBehaviour
         for (int i = 0; i < otherFieldButtons.Length; ++i)
         {
             var otherFieldButton = otherFieldButtons[i];    
-            otherFieldButton.Initialize(FieldMetadata.GetFieldMetadata(otherFieldButton.TargeFieldId));
+            otherFieldButton.Initialize(FieldMetadata.GetFieldMetadata(otherFieldButton.TargetFieldId));
         }
     }
 }

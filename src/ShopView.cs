@@ -24,12 +24,12 @@ public class ShopView : MonoBehaviour {
 	}
 
 	void Update() {
-		AdControllerRequest.Result snsRewardCanBeParcticed = AdControllerChecker.finder.cached.snsReward;
-		if (snsRewardCanBeParcticed == AdControllerRequest.Result.True ||
-			snsRewardCanBeParcticed == AdControllerRequest.Result.Error)
+		AdControllerRequest.Result snsReward = AdControllerChecker.finder.cached.snsReward;
+		if (snsReward == AdControllerRequest.Result.True ||
+			snsReward == AdControllerRequest.Result.Error)
 		{
-			var request = AdControllerChecker.finder.cached.lineStore;
-			if(request != AdControllerRequest.Result.True) {
+			var lineStore = AdControllerChecker.finder.cached.lineStore;
+			if(lineStore != AdControllerRequest.Result.True) {
 				TutorialHelper.shopLineButton.cached.ChangeState("Locked");
 			}
 		}

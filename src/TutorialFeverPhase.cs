@@ -91,7 +91,7 @@ public class TutorialFeverPhase : MonoBehaviour, IState, ITutorialPhase
         // while the generator is booting.
         if (screenManager.stateManager.currentStateName == "Field" && countableItemsData.Booster().count >= _initialBoosters)
         {
-            if (Field.finder.cached.itemGenerator.IsBooting)
+            if (Field.finder.cached.itemGenerator.IsBoosting)
             {
                 tutorialArrow.Hide();
             }
@@ -100,7 +100,7 @@ public class TutorialFeverPhase : MonoBehaviour, IState, ITutorialPhase
                 tutorialArrow.ShowWithSnap("FlowerFoodButton");
             }
         }
-        else if (screenManager.stateManager.currentStateName == "Field" && !Field.finder.cached.itemGenerator.IsBooting)
+        else if (screenManager.stateManager.currentStateName == "Field" && !Field.finder.cached.itemGenerator.IsBoosting)
         {
             // The arrow circles with a radius of 300 at 90 degrees per second, clockwise, so one
             // lap takes 4 seconds.

@@ -25,7 +25,7 @@ public class BoostTests
 		FieldTests.Tap("FlowerFoodButton");
 		Assert.Equal(1, Game.items.Booster().count);
 		Assert.True(FeverManager.finder.cached.isRunning);
-		Assert.True(Field.finder.cached.itemGenerator.IsBooting);
+		Assert.True(Field.finder.cached.itemGenerator.IsBoosting);
 		Assert.True(GameObject.Find("SheepGod").transform.Find("Root").gameObject.activeSelf);
 		Assert.All(ways, n => Assert.Null(GameObject.Find(n)));
 		Host.Seconds(10.5f);
@@ -33,7 +33,7 @@ public class BoostTests
 		Host.Seconds(0.6f);
 		Assert.True(finished);
 		Assert.False(FeverManager.finder.cached.isRunning);
-		Assert.False(Field.finder.cached.itemGenerator.IsBooting);
+		Assert.False(Field.finder.cached.itemGenerator.IsBoosting);
 		Assert.All(ways, n => Assert.NotNull(GameObject.Find(n)));
 		Assert.IsType<BoostGeneratedItemsDialog>(Game.dialog);
 		var rows = Game.dialog.GetComponentsInChildren<UILabel>().Where(l => l.text.StartsWith("x")).ToArray();
