@@ -10,23 +10,22 @@ public class CageBackgroundUnlockRequirement : MonoBehaviour
 	public UILabel carrotLabel;
 	public StateManager fieldIconState;
 
-	Action _cleanIdleSprite;
+	Action _cleanSprite;
 
 	public void ShowUnlockRequirement(string carrotId, int carrotAmount)
 	{
-		var idleField = AppSettingsManager.cachedSettings.fieldItems[carrotId].secondaryProductItemType;
-		var item = DataFinder.Cached<ICountableItemsData>().GetItem(idleField);
-		// isAvailable is true when the player has none of the carrot's product item.
-		var isAvailable = item.count < 1;
-		Atlases.AssignDefaultFieldItemSprite(carrotSprite, carrotId, isAvailable, ref _cleanIdleSprite);
+		var productItemType = AppSettingsManager.cachedSettings.fieldItems[carrotId].secondaryProductItemType;
+		var item = DataFinder.Cached<ICountableItemsData>().GetItem(productItemType);
+		var isShadow = item.count < 1;
+		Atlases.AssignDefaultFieldItemSprite(carrotSprite, carrotId, isShadow, ref _cleanSprite);
 		carrotSprite.gameObject.transform.localScale = new Vector3(0.5f, 0.5f, 1F);
 
 		carrotLabel.text = string.Format("x {0}", carrotAmount);
 
 		var field = fieldOfCarrot(carrotId);
 		// Locked fields use the state name of the field id plus "Locked".
-		var stateToChangedTo = field.IsUnlocked() ? field.id : field.id + "Locked";
-		fieldIconState.ChangeState(stateToChangedTo);
+		var stateName = field.IsUnlocked() ? field.id : field.id + "Locked";
+		fieldIconState.ChangeState(stateName);
 	}
 
 	/// <summary>

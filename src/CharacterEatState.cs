@@ -29,7 +29,7 @@ public class CharacterEatState : MonoBehaviour, IState
     /// Carrots per meal scale with stock: 1 to 10 gives 1, 11 to 50 gives 10, then 10 more per 50,
     /// reaching 100 above 450. Zero or negative stock gives 0.
     /// </summary>
-    private int idealWoolCountPerPlay
+    private int idealCarrotCountPerMeal
     {
         get
         {
@@ -53,21 +53,21 @@ public class CharacterEatState : MonoBehaviour, IState
     /// Caps the meal at the fewest carrots whose expPerWool reaches the next threshold. Needing 95
     /// at 10 per carrot with an ideal of 20: 200 ≥ 95, 95/10 = 9, and 90 &lt; 95, so 10.
     /// </summary>
-    private int actualWoolCountPerPlay
+    private int actualCarrotCountPerMeal
     {
         get
         {
-            var idealWoolCount = idealWoolCountPerPlay;
+            var idealCarrotCount = idealCarrotCountPerMeal;
             var level = DataFinder.Cached<ILevelData>().level;
             var expForLevel = settings.levelSettings.GetExpForLevel(level + 1);
             var basketData = NyankoCageItems.Baskets(settings)[NyankoCageItems.Basket(cageItemsData).current] as BasketMetadata;
-            var gainedExp = basketData.expPerWool * idealWoolCount;
+            var gainedExp = basketData.expPerWool * idealCarrotCount;
 
             if (gainedExp < expForLevel)
-                return idealWoolCount;
+                return idealCarrotCount;
 
-            var maybeWoolCount = expForLevel / basketData.expPerWool;
-            return maybeWoolCount * basketData.expPerWool < expForLevel ? maybeWoolCount + 1 : maybeWoolCount;
+            var carrotCount = expForLevel / basketData.expPerWool;
+            return carrotCount * basketData.expPerWool < expForLevel ? carrotCount + 1 : carrotCount;
         }
     }
 
@@ -106,24 +106,24 @@ public class CharacterEatState : MonoBehaviour, IState
 
     private void EndEating()
     {
-        var screen = ScreenManager.finder.cached.GetState("Home");
+        var homeState = ScreenManager.finder.cached.GetState("Home");
         var carrots = DataFinder.Cached<ICountableItemsData>().Carrots();
         // Consume may return less than requested, and the reward uses the amount actually
         // consumed.
-        var consumed = carrots.Consume(actualWoolCountPerPlay);
+        var consumed = carrots.Consume(actualCarrotCountPerMeal);
         
         if (consumed > 0)
         {
             var levelUp = AddExp(consumed);
             if (levelUp)
             {
-                var levelUpHelper = screen.screen.GetComponent<LevelUpHelper>();
+                var levelUpHelper = homeState.screen.GetComponent<LevelUpHelper>();
                 levelUpHelper.ShowLevelUpDialogAndTryEvolve();
             }
 
             SaveManager.finder.cached.Save();
 
-            var homeView = screen.screen.GetComponent<HomeView>();
+            var homeView = homeState.screen.GetComponent<HomeView>();
             homeView.RefreshDisplayLevel(true, true, false, levelUp);
         }
 

@@ -46,7 +46,7 @@ public class FoundCarrotEvents : MonoBehaviour
         completionHandler();
     }
 
-    private void ShowHamsterDetail()
+    private void ShowCarrotDetail()
     {
         var screenState = ScreenManager.finder.cached.GoTo("CarrotDetail");
 
@@ -56,6 +56,6 @@ public class FoundCarrotEvents : MonoBehaviour
 
     private void OnMessageDialogClosed(object sender, EventArgs e)
     {
-        ShowHamsterDetail();
+        ShowCarrotDetail();
     }
 }

@@ -25,8 +25,8 @@ public class LevelUpEvents : MonoBehaviour {
 	{
 		TryEarnFlowerFood(() => {
 			if (FindNewUnlockedField()) {
-				var yesNoDialog = DialogManager.finder.cached.ShowDialog<MessageDialog>();
-				yesNoDialog.text = Localization.Get("NEW_FIELD_ADDED");
+				var messageDialog = DialogManager.finder.cached.ShowDialog<MessageDialog>();
+				messageDialog.text = Localization.Get("NEW_FIELD_ADDED");
 			}
 			if (e.lastModal.messageType == LevelUpMessageType.Evolution && CharacterManager.finder.cached.isCurrentCharacterNew) {
 				DialogManager.finder.cached.QueueDialog<MessageDialog>(null, dialog => {
@@ -52,7 +52,7 @@ public class LevelUpEvents : MonoBehaviour {
 		completionHandler();
 	}
 
-	void ShowHamsterDetail()
+	void ShowCharacterDetail()
 	{
 		var state = ScreenManager.finder.cached.GoTo("CharacterDetail");
 		var view = state.screen.GetComponent<CharacterDetailView>();
@@ -61,6 +61,6 @@ public class LevelUpEvents : MonoBehaviour {
 	
 	void OnMessageDialogClosed(object sender, EventArgs e)
 	{
-		ShowHamsterDetail();
+		ShowCharacterDetail();
 	}
 }

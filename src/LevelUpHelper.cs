@@ -7,18 +7,18 @@ public class LevelUpHelper : MonoBehaviour
     /// </summary>
     public void ShowLevelUpDialogAndTryEvolve()
     {
-        var character = CharacterManager.finder.cached;
+        var characterManager = CharacterManager.finder.cached;
         var levelUpDialogManager = LevelUpDialogManager.finder.cached;
         var settings = AppSettingsManager.cachedSettings;
 
-        levelUpDialogManager.ShowDialog (character.current, LevelUpMessageType.LevelUp);
+        levelUpDialogManager.ShowDialog (characterManager.current, LevelUpMessageType.LevelUp);
 
-        var provider = AppSettingsManager.cachedSettings.GetEvolutionRequirements();
-        var metadata = settings.GetEvolution(provider);
+        var requirements = settings.GetEvolutionRequirements();
+        var metadata = settings.GetEvolution(requirements);
         // Only evolves when a form is found and it differs from the current one, so repeated
         // level-ups at the same stage do not re-trigger evolution.
-        if (metadata != null && character.current.id != metadata.id) {
-            character.ChangeCharacter (metadata.id);
+        if (metadata != null && characterManager.current.id != metadata.id) {
+            characterManager.ChangeCharacter (metadata.id);
             levelUpDialogManager.QueueDialog (metadata, LevelUpMessageType.Evolution);
         }
     }

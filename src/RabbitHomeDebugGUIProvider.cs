@@ -17,8 +17,8 @@ public static class RabbitHomeDebugGUIProvider
 			SaveManager.finder.cached.Save();
 			// The Home screen state must already exist, since its FunManager is looked up at click
 			// time.
-			var fm = ScreenManager.finder.cached.GetState("Home").screen.GetComponentInChildren<FunManager>();
-			fm.RefreshDisplayFuns();
+			var funManager = ScreenManager.finder.cached.GetState("Home").screen.GetComponentInChildren<FunManager>();
+			funManager.RefreshDisplayFuns();
 		}));
 		
 		

@@ -18,18 +18,18 @@ public class TortoiseRecoverState : MonoBehaviour, ICharacterState
 	public void OnEnter(Hashtable parameters)
 	{
 		var anim = _character.GetAnimator().PlayAnimation("Touched");
-		GoToRecoverSubsequently(anim);
+		GoToIdleSubsequently(anim);
 		_sound = (GameObject)Object.Instantiate(Resources.Load("SE/Recover Sound", typeof(GameObject))); 
 		
 	}
 
 	public void OnExit()
 	{
-		AbortGoToRecoverSubsequently();
+		AbortGoToIdleSubsequently();
 		Object.Destroy(_sound);
 	}
 
-	void GoToRecoverSubsequently(AnimationOnAtlas anim)
+	void GoToIdleSubsequently(AnimationOnAtlas anim)
 	{
 		// The closure keeps its own counter, so each entry waits for a fresh loop; raising the
 		// start value waits that many loops.
@@ -49,7 +49,7 @@ public class TortoiseRecoverState : MonoBehaviour, ICharacterState
 		_character.GetAnimator().spriteAnimator.AnimationLooped += goToIdle;
 	}
 
-	void AbortGoToRecoverSubsequently()
+	void AbortGoToIdleSubsequently()
 	{
 		// Unsubscribing on exit stops a loop that ends later from forcing Idle while another state
 		// is active.

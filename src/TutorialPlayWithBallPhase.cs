@@ -15,7 +15,7 @@ public class TutorialPlayWithBallPhase : MonoBehaviour, IState, ITutorialPhase
     public int order{get {return 40;}}
 
     private TutorialDialog _dialog;
-    private int _initialWool;
+    private int _initialCarrots;
 
     /// <summary>
     /// ScreenManagerのキャッシュ
@@ -60,7 +60,7 @@ public class TutorialPlayWithBallPhase : MonoBehaviour, IState, ITutorialPhase
 
         // The count at entry is the baseline; a count that falls below it means that play has
         // happened.
-        _initialWool = RabbitCountableItems.Carrots(countableItemsData).count;
+        _initialCarrots = RabbitCountableItems.Carrots(countableItemsData).count;
 
         _dialog = DialogManager.finder.cached.ShowDialog<TutorialDialog>();
         _dialog.message.key = "TUTORIAL_PLAY_WITH_BALL";
@@ -99,7 +99,7 @@ public class TutorialPlayWithBallPhase : MonoBehaviour, IState, ITutorialPhase
     /// </summary>
     private void Update()
     {
-        if (screenManager.stateManager.currentStateName == "Home" && RabbitCountableItems.Carrots(countableItemsData).count >= _initialWool)
+        if (screenManager.stateManager.currentStateName == "Home" && RabbitCountableItems.Carrots(countableItemsData).count >= _initialCarrots)
         {
             tutorialArrow.ShowWithSnap("Basket", Vector3.up * 80f);
         }
