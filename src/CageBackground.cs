@@ -32,8 +32,8 @@ public class CageBackground : MonoBehaviour
     public void Refresh()
     {
         Clear();
-        uiTexture.mainTexture = (Texture2D)Resources.Load<Texture2D>(string.Format("Cage Background Textures/{0}", current));
-        uiTexture.material = (Material)Resources.Load<Material>(string.Format("Cage Background Textures/{0}", current));
+        uiTexture.mainTexture = Resources.Load<Texture2D>(string.Format("Cage Background Textures/{0}", current));
+        uiTexture.material = Resources.Load<Material>(string.Format("Cage Background Textures/{0}", current));
         uiTexture.CreatePanel();
     }
 

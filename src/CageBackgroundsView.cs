@@ -156,7 +156,7 @@ public class CageBackgroundsView : MonoBehaviour
 		}
 		else if (DataFinder.Cached<ICountableItemsData>().Money().count >= metadata.price)
 		{
-			var itemLabel = Localization.Get("CAGE_" + item.id.ToString().ToUpper());
+			var itemLabel = Localization.Get("CAGE_" + item.id.ToUpper());
 			ConfirmationDialog confirmDialog = dialogManager.ShowDialog<ConfirmationDialog>();
 			confirmDialog.text = string.Format(
 				Localization.Get("CAGE_ITEM_PURCHASE_CONFIRMATION_FORMAT"), itemLabel

@@ -86,11 +86,10 @@ public class CharacterEatState : MonoBehaviour, IState
         // then applies the reward.
         _scheduler.ScheduleEvent(() =>
         {
-            var state = character.ai.stateManager;
-            var type = "Walk";
+            var stateManager = character.ai.stateManager;
             var parameter = new Hashtable();
             parameter.Add("targetPosition", MovableArea.finder.cached.GetRandomPoint());
-            state.ChangeState(type, parameter);
+            stateManager.ChangeState("Walk", parameter);
             EndEating();
         }, 2.0f);
 
@@ -136,7 +135,7 @@ public class CharacterEatState : MonoBehaviour, IState
         var data = NyankoCageItems.Baskets(settings)[NyankoCageItems.Basket(cageItemsData).current] as BasketMetadata;
         // With expRate 1.5, each carrot gives 15 exp, multiplied by count. Owning DoubleExp
         // doubles the total.
-        var exp = Mathf.RoundToInt(10 * data.expRate) * count;
+        var exp = data.expPerWool * count;
 
         if (DataFinder.Cached<ICountableItemsData>().DoubleExp().isPossessed)
         {

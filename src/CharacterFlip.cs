@@ -17,17 +17,13 @@ public class CharacterFlip : MonoBehaviour
     /// </summary>
     public void SetLeft()
     {
-		var scale = new Vector3(1, 1, 1);
-
-		_cachedTransform.localScale = scale;
+		_cachedTransform.localScale = new Vector3(1, 1, 1);
 		_frameLastChanged = Time.frameCount;
     }
 
     public void SetRight()
     {
-		var scale = new Vector3(-1, 1, 1);
-
-		_cachedTransform.localScale = scale;
+		_cachedTransform.localScale = new Vector3(-1, 1, 1);
 		_frameLastChanged = Time.frameCount;
     }
 

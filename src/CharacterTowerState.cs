@@ -42,7 +42,7 @@ public class CharacterTowerState : MonoBehaviour, IState
         _timer.Restart (Random.Range (1f, 3f));
 
         // Payout equals the equipped tower's number, so tower 3 pays 3 money per visit.
-        var moneyAmount = 1 * NyankoCageItems.Towers(settings)[NyankoCageItems.Tower(cageItemsData).current].number;
+        var moneyAmount = NyankoCageItems.Towers(settings)[NyankoCageItems.Tower(cageItemsData).current].number;
         countableItemsData.Money().Acquire (moneyAmount);
         // Saved immediately so the payout survives quitting mid-visit.
         SaveManager.finder.cached.Save ();

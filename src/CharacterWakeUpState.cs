@@ -38,17 +38,16 @@ public class CharacterWakeUpState : MonoBehaviour, ICharacterState {
             }, 0.1f * i);
         }
 
-        var countableItemsData = DataFinder.Cached<ICountableItemsData>();
-        countableItemsData.Money().Acquire(10);
+        DataFinder.Cached<ICountableItemsData>().Money().Acquire(10);
         // Saved right away so the 10 coins survive the app closing before the next save.
         SaveManager.finder.cached.Save();
 
         _character.GetComponent<PPEffectCreator>().CreateEffect(10, null);
 
-        var effect = (GameObject)Instantiate(Resources.Load("SE/Delighted Sound", typeof(GameObject)));
+        var sound = (GameObject)Instantiate(Resources.Load("SE/Delighted Sound", typeof(GameObject)));
         // The sound object lives exactly as long as its clip, so the prefab must carry an
         // AudioSource with a clip.
-        Destroy(effect, effect.audio.clip.length);
+        Destroy(sound, sound.audio.clip.length);
     }
 
     public void OnExit() {

@@ -21,7 +21,7 @@ public class LoginBonusData : MonoBehaviour, ILoginBonusData {
 		set {
 			if (value != null) {
 				loginBonus["last_updated_at"] =
-					((DateTime?) value).Value.ToBinary();
+					value.Value.ToBinary();
 			} else {
 				// Null is stored as the -1 sentinel rather than removing the key.
 				loginBonus["last_updated_at"] =

@@ -26,11 +26,10 @@ public class RabbitMetadata : CharacterMetadata
 		// gives false.
 		if (reqs == null) return false;
 
-		bool result = (evolutionLevel <= reqs.level
+		return evolutionLevel <= reqs.level
 			&& (string.IsNullOrEmpty(evolutionBasket) || evolutionBasket == reqs.basket)
 			&& (string.IsNullOrEmpty(evolutionTower) || evolutionTower == reqs.tower)
-			&& (string.IsNullOrEmpty(evolutionOrnament) || evolutionOrnament == reqs.ornament));
-		return result;
+			&& (string.IsNullOrEmpty(evolutionOrnament) || evolutionOrnament == reqs.ornament);
 	}
 
 	public override string fullDisplayNameLocalizationKey

@@ -30,12 +30,11 @@ public class SubCharacterIdleState : MonoBehaviour, ICharacterState
         // Walk leaves Idle, so this fires once per entry.
         if (_randomWalkTimer.isZero)
         {
-            var state = _character.GetAI().stateManager;
-            var type = "Walk";
+            var stateManager = _character.GetAI().stateManager;
             var parameter = new Hashtable() {
                 {"targetPosition", MovableArea.finder.cached.GetRandomPoint()}
             };
-            state.ChangeState(type, parameter);
+            stateManager.ChangeState("Walk", parameter);
         }
     }
 }

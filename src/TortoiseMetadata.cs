@@ -24,11 +24,10 @@ public class TortoiseMetadata : CharacterMetadata
 		var reqs = requirements as TortoiseEvolutionRequirements;
 		if (reqs == null) return false;
 
-		bool result = (evolutionLevel <= reqs.level
+		return evolutionLevel <= reqs.level
 			&& (string.IsNullOrEmpty(evolutionBall) || evolutionBall == reqs.ball)
 			&& (string.IsNullOrEmpty(evolutionTower) || evolutionTower == reqs.tower)
-			&& (string.IsNullOrEmpty(evolutionLitterbox) || evolutionLitterbox == reqs.litterbox));
-		return result;
+			&& (string.IsNullOrEmpty(evolutionLitterbox) || evolutionLitterbox == reqs.litterbox);
 	}
 
 	public override string fullDisplayNameLocalizationKey

@@ -52,7 +52,7 @@ public class TreasureBoxReward
             this.IsVideoRequired = false;
             this.AmountOfItem = 0;
             // This is half the level rounded up, plus 5. For level 7 that is ceil(3.5)+5 = 9.
-            this.Pp= (int)Math.Ceiling((double)level * 0.5) + 5;
+            this.Pp= (int)Math.Ceiling(level * 0.5) + 5;
             this.message =Pp +"PP";
             this.spriteName = "item_pp_few";
         }
